@@ -45,17 +45,25 @@ namespace RegPro
                 // edit and delete handlers can find the entry they act on.
                 this.cms4_tsmi_参照先を修正.Name = tsmi.Name;
                 this.cms4_tsmi_削除.Name = tsmi.Name;
-                // The tag is "type,name": type 1 marks a favourite item and 0 a favourite folder,
-                // and DeleteFavorite picks the settings section from it. The name is only used in
-                // the confirmation text.
-                this.cms4_tsmi_削除.Tag = 1 + "," + tsmi.Text;
+                // The tag is "type,name": type 1 marks a favourite item and 0 a favourite folder
+                // (InitFavorite tags folders 0), and DeleteFavorite picks the settings section from
+                // it. The name is only used in the confirmation text.
+                this.cms4_tsmi_削除.Tag = (tsmi.Tag ?? 1) + "," + tsmi.Text;
                 contextMenuStrip4.Show(this, point.X, point.Y);
             }
         }
 
         private void AddFavoriteFolder()
         {
-
+            // フォルダ名を入力して、空のフォルダを追加する
+            NewKeyDialog dlg = new NewKeyDialog();
+            dlg.Text = "フォルダを追加";
+            if (dlg.ShowDialog() == DialogResult.OK && !dlg.textBox1.Text.Equals(""))
+            {
+                WritePrivateProfileString("favorite_folder", dlg.textBox1.Text, "", this._INI_FILE_PATH);
+                InitFavorite();
+            }
+            dlg.Dispose();
         }
 
         private void EditKeyShortCut(ToolStripMenuItem MenuItem)
@@ -400,6 +408,7 @@ namespace RegPro
         private void Form1_Shown(object sender, EventArgs e)
         {
             this.flgFormShown = true;
+            this.backgroundWorker1.RunWorkerAsync();
         }
 
         private void Form1_SizeChanged(object sender, EventArgs e)

@@ -1,6 +1,5 @@
 namespace RegPro
 {
-    using CAPFormat;
     using Microsoft.Win32;
     using RegPro.Library;
     using System;

@@ -25,7 +25,7 @@ namespace RegPro
             ProcessStartInfo psi = new ProcessStartInfo();
             // Runs through cmd, so arg must hold the full cmd switches, such as /c.
             psi.FileName = "cmd";
-            psi.Arguments = arg;
+            psi.Arguments = MonoArguments(arg);
             psi.CreateNoWindow = true;
             psi.UseShellExecute = false;
             psi.ErrorDialog = true;
@@ -46,12 +46,22 @@ namespace RegPro
             // UseShellExecute keeps its default of true here, so WindowStyle and ErrorDialog take
             // effect.
             psi.FileName = "reg";
-            psi.Arguments = arg;
+            psi.Arguments = MonoArguments(arg);
             psi.ErrorDialog = true;
             psi.ErrorDialogParentHandle = this.Handle;
             psi.WindowStyle = ProcessWindowStyle.Hidden;
 
             return psi;
+        }
+        #endregion
+
+        #region Mono用の引数
+        /// <summary>
+        /// Mono は Arguments の \ を二度解釈するため、Mono 上では \ を 4 つにして 1 つを届ける（Windows ではそのまま）
+        /// </summary>
+        private static string MonoArguments(string arg)
+        {
+            return Type.GetType("Mono.Runtime") == null ? arg : arg.Replace("\\", "\\\\\\\\");
         }
         #endregion
 

@@ -1,4 +1,3 @@
-using CAPFormat;
 using Microsoft.Win32;
 using System;
 using System.Windows.Forms;

@@ -105,11 +105,10 @@ namespace RegPro {
 					// diff.exeのコマンド
 					string diffCmd = "/c diff.exe ";
 					// The paths are relative to the tool folder, which ExecuteCMD receives as its
-					// working directory; the folder name differs only in case from saveDirPath,
-					// which matters only on a case-sensitive file system.
-					string option = "-a savepoint\\"
-					                + Path.GetFileName(data1) + " savepoint\\"
-					                + Path.GetFileName(data2) + " > savepoint\\"
+					// working directory, and name the same folder as saveDirPath.
+					string option = "-a Savepoint\\"
+					                + Path.GetFileName(data1) + " Savepoint\\"
+					                + Path.GetFileName(data2) + " > Savepoint\\"
 					                + Path.GetFileName(result);
 
 					// diff.exeを実行
@@ -801,6 +800,7 @@ namespace RegPro {
 						favoriteFolder.ToolTipText = "（なし）";
 					}
 					favoriteFolder.Name = header;
+					favoriteFolder.Tag = 0;
 					favoriteFolder.Text = header;
 					favoriteFolder.Image = imageList1.Images[1];
 					favoriteFolder.Size = new Size(154, 22);
@@ -878,12 +878,14 @@ namespace RegPro {
 					
 					byte[] array = new byte[1024];
 					uint ret = GetPrivateProfileStringByByteArray("favorite_item", null, "", array, (uint)array.Length, _INI_FILE_PATH);
-					// The new id is derived from the byte length of the key list, assuming ids
-					// written as three digits plus a '\0' separator, 4 bytes each. With 5 items
-					// the length is 5*4-1=19, and 19/4=4 gives "004". This matches the next number
-					// only if the existing ids are 000 to 004 with no gaps; otherwise an existing
-					// id can be reused and overwritten.
-					string newIndex = (ret / 4).ToString("D3");
+					// The new id is the lowest three-digit number not in the key list, so a
+					// favourite added after a deletion never overwrites an existing one.
+					string[] usedIndexes = Encoding.Default.GetString(array, 0, (int)ret).Split('\0');
+					int newNumber = 0;
+					while (Array.IndexOf(usedIndexes, newNumber.ToString("D3")) >= 0) {
+						newNumber++;
+					}
+					string newIndex = newNumber.ToString("D3");
 				
 					// 親階層パスをINIファイルに合わせて取得
 					string[] regRootPathAry = SplitRegRootPath(itemPath);

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using RegPro.Library;
 using RegPro.Dialog;
 using RegPro.Properties;
-using mcaplib;
 using Microsoft.Win32;
 
 namespace RegPro

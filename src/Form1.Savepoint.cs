@@ -1,0 +1,106 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using RegPro.Dialog;
+using RegPro.Library;
+
+namespace RegPro
+{
+    public partial class Form1 : Form
+    {
+        #region セーブポイント
+        /// <summary>
+        /// セーブポイントを作成する
+        /// <para>真：選択中のキー、偽：コンピュータ全体（5 つのルートキー）</para>
+        /// </summary>
+        private void MakeSavePoint(bool isSelectedKey)
+        {
+            // 作成日時の名前のフォルダに、キーごとに 1 ファイルをエクスポートする
+            string savePointPath = _APPLICATION_ROOT + "\\tool\\Savepoint\\" + DateTime.Now.ToString("yyyyMMddHHmmss");
+            string[] regKeys = new string[] { _HKEY_CLASSES_ROOT, _HKEY_CURRENT_USER, _HKEY_LOCAL_MACHINE, _HKEY_USERS, _HKEY_CURRENT_CONFIG };
+            if (isSelectedKey && treeView1.SelectedNode != null && !treeView1.SelectedNode.FullPath.Equals(_MY_COMPUTER_STR))
+            {
+                regKeys = new string[] { GetWithOutMyCom(treeView1.SelectedNode.FullPath) };
+            }
+
+            Directory.CreateDirectory(savePointPath);
+            try
+            {
+                foreach (string regKey in regKeys)
+                {
+                    string filePath = savePointPath + "\\" + regKey.Replace("\\", "_") + ".reg";
+                    Process p = Process.Start(ExecuteRegCMD("export " + QuoteCommandArgument(regKey) + " " + QuoteCommandArgument(filePath)));
+                    p.WaitForExit();
+                    int exitCode = p.ExitCode;
+                    p.Close();
+                    p.Dispose();
+                    if (exitCode != 0)
+                    {
+                        throw new IOException(regKey);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // 作りかけのセーブポイントは残さない
+                Directory.Delete(savePointPath, true);
+                MessageBox.Show(Properties.Resources.ERR_MSG_J_012 + "　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            string[] words = Properties.Resources.CFM_MSG_J_008.Split(',');
+            MessageBox.Show(words[1] + "　　", words[0], MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// 選択したセーブポイントからレジストリを復元する
+        /// </summary>
+        private void RollBackFromSavepoint()
+        {
+            string saveDirPath = _APPLICATION_ROOT + "\\tool\\Savepoint";
+
+            // セーブポイント選択ダイアログ
+            ComDifferenceDialog dialog = new ComDifferenceDialog();
+            dialog.Icon = GetIconFromDLL(_SYSTEM_ROOT + "\\shell32.dll", 146, true);
+            dialog.comboBox1.Tag = saveDirPath;
+
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                if (MessageBox.Show("「" + dialog.comboBox1.Text + "」のセーブポイントからレジストリを復元しますか？　　", "復元", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                {
+                    string savePointPath = saveDirPath + "\\" + dialog.CreateFileName(dialog.comboBox1.Text);
+                    try
+                    {
+                        // セーブポイントのファイルを 1 つずつインポート
+                        foreach (string filePath in Directory.GetFiles(savePointPath))
+                        {
+                            Process p = Process.Start(ExecuteRegCMD("import " + QuoteCommandArgument(filePath)));
+                            p.WaitForExit();
+                            p.Close();
+                            p.Dispose();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show(Properties.Resources.ERR_MSG_J_005 + "　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+
+                    // ツリーとリストビューを読み込み直す
+                    UpdateTreeView((TreeNodeEx)treeView1.Nodes[0]);
+                    if (treeView1.SelectedNode != null)
+                    {
+                        LoadToListView((TreeNodeEx)treeView1.SelectedNode);
+                    }
+                    MessageBox.Show("セーブポイントからの復元が完了しました。　　", "復元", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+            else if (dialog.DialogResult == DialogResult.Ignore)
+            {
+                MessageBox.Show(Properties.Resources.ERR_MSG_J_010 + "　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            dialog.Dispose();
+        }
+        #endregion
+    }
+}
