@@ -37,8 +37,14 @@ namespace RegPro.Tests
         /// </summary>
         public static void Run(string root, Type type, string setup, string body)
         {
-            Environment.SetEnvironmentVariable("HOME", Path.Combine(root, "home"));
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "machine"));
+            // Mono は最初に使ったときのレジストリの場所を覚えるので、それは試験プロセスで 1 つ。
+            // 試験ごとの setup が ClearRegistry で試験用のキーを空にする。
+            if (registryRoot == null)
+            {
+                registryRoot = NewRoot();
+                Environment.SetEnvironmentVariable("HOME", Path.Combine(registryRoot, "home"));
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(registryRoot, "machine"));
+            }
             mono_runtime_set_main_args(1, new[] { Path.Combine(root, "app", "RegPro.exe") });
 
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
@@ -59,6 +65,15 @@ namespace RegPro.Tests
                 if (main != null) main.Join(20000);
                 try { AppDomain.Unload(domain); } catch (Exception) { }
             }
+        }
+
+        private static string registryRoot;
+
+        /// <summary>試験用のキー（HKEY_CURRENT_USER\Software\RegProTest）を空にする</summary>
+        public static void ClearRegistry()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\RegProTest", false);
+            Registry.CurrentUser.CreateSubKey(@"Software\RegProTest").Close();
         }
 
         /// <summary>AppDomain を渡る試験の手順。失敗は文字列にして持ち帰る。</summary>
@@ -203,7 +218,7 @@ namespace RegPro.Tests
             Form box = null;
             WaitUntil(() => (box = OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null, "メッセージボックス");
             string text = box.Text + "|" + MessageText(box);
-            box.Invoke(new Action(() => Field<Button[]>(box, "buttons").First(b => b != null && b.DialogResult == result).PerformClick()));
+            box.Invoke(new Action(() => Field<Button[]>(box, "buttons").First(b => b != null && (b.DialogResult == result || b.Text.Replace("&", "") == result.ToString())).PerformClick()));
             WaitUntil(() => !OpenForms().Contains(box), "メッセージボックスが閉じること");
             return text;
         }
@@ -219,7 +234,8 @@ namespace RegPro.Tests
         {
             foreach (Form f in OpenForms().Reverse())
             {
-                try { f.Invoke(new Action(f.Close)); } catch (Exception) { }
+                try { f.BeginInvoke(new Action(f.Close)); } catch (Exception) { }
+                Thread.Sleep(200);
             }
         }
 
@@ -267,6 +283,22 @@ namespace RegPro.Tests
             {
                 return key != null;
             }
+        }
+
+        /// <summary>ツリーに path（"HKEY_CURRENT_USER\software\..."）のノードがあるか</summary>
+        public static bool NodeExists(string path)
+        {
+            return Do(() => FindNode(Get<TreeView>("treeView1").Nodes, @"マイ コンピュータ\" + path) != null);
+        }
+
+        private static TreeNode FindNode(TreeNodeCollection nodes, string fullPath)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.FullPath == fullPath) return node;
+                if (fullPath.StartsWith(node.FullPath + @"\")) return FindNode(node.Nodes, fullPath);
+            }
+            return null;
         }
 
         /// <summary>ツリーの選択中のノードのパス</summary>

@@ -39,6 +39,7 @@ namespace RegPro.Tests
 
         static void WriteKinds()
         {
+            Harness.ClearRegistry();
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\RegProTest\Kinds"))
             {
                 key.SetValue("", "既定の値");
