@@ -80,10 +80,9 @@ namespace RegPro
                 // Index 0 is the key now shown, so going back means index 1; with one item or
                 // fewer there is nothing to go back to.
                 FocusParticularKey((string)tsButton_戻る.DropDownItems[1].Tag, false);
-                // The current item moves to the head of the forward list before it is removed from
-                // the back list, so it stays on one of the two lists.
+                // The current item moves to the head of the forward list; an item has one owner, so
+                // inserting it there also takes it off the back list.
                 tsButton_進む.DropDownItems.Insert(0, tsButton_戻る.DropDownItems[0]);
-                tsButton_戻る.DropDownItems.RemoveAt(0);
             }
             OffSetControl();
         }
