@@ -9,8 +9,10 @@ build:
 	gcc -shared -fPIC -O2 -o stubs/ini/libprofile.so stubs/ini/profile.c
 	dotnet build RegPro.sln -c Release
 
+# The tests get an empty registry of their own (HOME and MONO_REGISTRY_PATH).
 test: build
-	$(RUN_ENV) xvfb-run -a dotnet test tests/RegPro.Tests/RegPro.Tests.csproj -c Release --no-build
+	reg=$$(mktemp -d) && $(RUN_ENV) HOME=$$reg MONO_REGISTRY_PATH=$$reg/machine \
+	  xvfb-run -a dotnet test tests/RegPro.Tests/RegPro.Tests.csproj -c Release --no-build
 
 run: build
 	$(RUN_ENV) $(if $(DISPLAY),,xvfb-run -a) mono $(EXE)

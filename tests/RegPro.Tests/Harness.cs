@@ -15,7 +15,6 @@ namespace RegPro.Tests
 {
     /// <summary>
     /// RegPro.exe をその Main から新しい AppDomain で起動し、その中で試験本体を動かす。
-    /// AppDomain ごとに Mono のレジストリは HOME と MONO_REGISTRY_PATH を読み直し、
     /// Application.StartupPath はプロセスの引数 0 から決まるので、それを試験用フォルダに向ける。
     /// </summary>
     public static class Harness
@@ -23,12 +22,11 @@ namespace RegPro.Tests
         [DllImport("__Internal")]
         private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
-        /// <summary>試験ごとの空のフォルダ（app: プログラム、home と machine: レジストリ）</summary>
+        /// <summary>試験ごとの空のフォルダ（app: プログラムの起動フォルダ）</summary>
         public static string NewRoot()
         {
             string root = Path.Combine(Path.GetTempPath(), "regpro-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(root, "app"));
-            Directory.CreateDirectory(Path.Combine(root, "machine"));
             return root;
         }
 
@@ -37,14 +35,8 @@ namespace RegPro.Tests
         /// </summary>
         public static void Run(string root, Type type, string setup, string body)
         {
-            // Mono は最初に使ったときのレジストリの場所を覚えるので、それは試験プロセスで 1 つ。
+            // レジストリ（HOME と MONO_REGISTRY_PATH）は試験プロセスで 1 つ（Makefile が空のフォルダを渡す）。
             // 試験ごとの setup が ClearRegistry で試験用のキーを空にする。
-            if (registryRoot == null)
-            {
-                registryRoot = NewRoot();
-                Environment.SetEnvironmentVariable("HOME", Path.Combine(registryRoot, "home"));
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(registryRoot, "machine"));
-            }
             mono_runtime_set_main_args(1, new[] { Path.Combine(root, "app", "RegPro.exe") });
 
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
@@ -66,8 +58,6 @@ namespace RegPro.Tests
                 try { AppDomain.Unload(domain); } catch (Exception) { }
             }
         }
-
-        private static string registryRoot;
 
         /// <summary>試験用のキー（HKEY_CURRENT_USER\Software\RegProTest）を空にする</summary>
         public static void ClearRegistry()
@@ -157,7 +147,9 @@ namespace RegPro.Tests
 
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
+            Type type = target.GetType();
+            while (type.GetField(name, Any) == null) type = type.BaseType;
+            return (T)type.GetField(name, Any).GetValue(target);
         }
 
         /// <summary>Form1 のコントロールなどのフィールド</summary>
@@ -213,10 +205,19 @@ namespace RegPro.Tests
         }
 
         /// <summary>開いたメッセージボックスの本文を返し、result のボタンで閉じる</summary>
-        public static string Message(DialogResult result)
+        public static string Message(DialogResult result, IAsyncResult running = null)
         {
             Form box = null;
-            WaitUntil(() => (box = OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null, "メッセージボックス");
+            WaitUntil(() =>
+            {
+                box = OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box == null && running != null && running.IsCompleted)
+                {
+                    Finish(running);
+                    throw new Exception("メッセージボックスを出さずに終わりました");
+                }
+                return box != null;
+            }, "メッセージボックス");
             string text = box.Text + "|" + MessageText(box);
             box.Invoke(new Action(() => Field<Button[]>(box, "buttons").First(b => b != null && (b.DialogResult == result || b.Text.Replace("&", "") == result.ToString())).PerformClick()));
             WaitUntil(() => !OpenForms().Contains(box), "メッセージボックスが閉じること");
