@@ -108,14 +108,14 @@ static class Reg
     static void ExportKey(StreamWriter w, RegistryKey key, string fullName)
     {
         w.WriteLine("[" + fullName + "]");
-        foreach (string name in key.GetValueNames())
+        foreach (string name in Sorted(key.GetValueNames()))
         {
             string data = Format(key, name);
             if (data != null)
                 w.WriteLine((name == "" ? "@" : Quote(name)) + "=" + data);
         }
         w.WriteLine();
-        foreach (string sub in key.GetSubKeyNames())
+        foreach (string sub in Sorted(key.GetSubKeyNames()))
         {
             using (RegistryKey child = key.OpenSubKey(sub))
             {
@@ -123,6 +123,14 @@ static class Reg
                     ExportKey(w, child, fullName + "\\" + sub);
             }
         }
+    }
+
+    // Mono's registry lists values and keys in no stable order; sorted, two exports of the same
+    // key are the same file, and diff sees only what changed.
+    static string[] Sorted(string[] names)
+    {
+        Array.Sort(names, StringComparer.OrdinalIgnoreCase);
+        return names;
     }
 
     static string Quote(string s)
