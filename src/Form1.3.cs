@@ -22,7 +22,7 @@ namespace RegPro
         private void SetSettings()
         {
             // 前回サイズと座標の設定
-            if(!GetStringFromIni("settings", "lastFormSize").Equals("") || !GetStringFromIni("settings", "lastFormLocation").Equals(""))
+            if(!GetStringFromIni("settings", "lastFormSize").Equals("") && !GetStringFromIni("settings", "lastFormLocation").Equals(""))
             {
                 string[] strSize = GetStringFromIni("settings", "lastFormSize").Split('x');
                 int formWidth = Convert.ToInt32(strSize[0]);
