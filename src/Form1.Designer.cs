@@ -115,7 +115,6 @@ namespace RegPro
             this.tsButton_差分検出 = new System.Windows.Forms.ToolStripButton();
             this.tsButton_復元 = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton11 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
             this.tsCombo_キー = new System.Windows.Forms.ToolStripComboBox();
             this.tsButton_移動 = new System.Windows.Forms.ToolStripButton();
             this.tss_キー名 = new System.Windows.Forms.ToolStripStatusLabel();
@@ -463,21 +462,18 @@ namespace RegPro
             // 
             // tsButton_戻る
             // 
-            this.tsButton_戻る.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_戻る.Name = "tsButton_戻る";
             this.tsButton_戻る.Text = "戻る";
             this.tsButton_戻る.ButtonClick += new System.EventHandler(this.tsButton_戻る_ButtonClick);
             // 
             // tsButton_進む
             // 
-            this.tsButton_進む.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_進む.Name = "tsButton_進む";
             this.tsButton_進む.Text = "進む";
             this.tsButton_進む.ButtonClick += new System.EventHandler(this.tsButton_進む_ButtonClick);
             // 
             // tsButton_上へ
             // 
-            this.tsButton_上へ.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_上へ.Name = "tsButton_上へ";
             this.tsButton_上へ.Text = "上へ";
             this.tsButton_上へ.Click += new System.EventHandler(this.tsButton_上へ_Click);
@@ -488,7 +484,6 @@ namespace RegPro
             // 
             // tsButton_新規
             // 
-            this.tsButton_新規.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_新規.Name = "tsButton_新規";
             this.tsButton_新規.Text = "新規";
             // 
@@ -549,7 +544,6 @@ namespace RegPro
             // 
             // tsButton_削除
             // 
-            this.tsButton_削除.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_削除.Name = "tsButton_削除";
             this.tsButton_削除.Text = "削除";
             this.tsButton_削除.Click += new System.EventHandler(this.toolStripButton7_Click);
@@ -560,7 +554,6 @@ namespace RegPro
             // 
             // tsButton_検索
             // 
-            this.tsButton_検索.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_検索.Name = "tsButton_検索";
             this.tsButton_検索.Text = "検索";
             this.tsButton_検索.Click += new System.EventHandler(this.tsButton_検索_Click);
@@ -571,37 +564,28 @@ namespace RegPro
             // 
             // tsButton_セーブポイント作成
             // 
-            this.tsButton_セーブポイント作成.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_セーブポイント作成.Name = "tsButton_セーブポイント作成";
             this.tsButton_セーブポイント作成.Text = "セーブポイント作成";
             this.tsButton_セーブポイント作成.Click += new System.EventHandler(this.tsButton_セーブポイント作成_Click);
             // 
             // tsButton_差分検出
             // 
-            this.tsButton_差分検出.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_差分検出.Name = "tsButton_差分検出";
             this.tsButton_差分検出.Text = "差分検出";
             this.tsButton_差分検出.Click += new System.EventHandler(this.tsButton_差分検出_Click);
             // 
             // tsButton_復元
             // 
-            this.tsButton_復元.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsButton_復元.Name = "tsButton_復元";
             this.tsButton_復元.Text = "復元";
             this.tsButton_復元.Click += new System.EventHandler(this.tsButton_復元_Click);
             // 
             // toolStripButton11
             // 
-            this.toolStripButton11.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toolStripButton11.Visible = false;
             this.toolStripButton11.Name = "toolStripButton11";
             this.toolStripButton11.Text = "debug";
             this.toolStripButton11.Click += new System.EventHandler(this.toolStripButton11_Click);
-            // 
-            // toolStripLabel1
-            // 
-            this.toolStripLabel1.Name = "toolStripLabel1";
-            this.toolStripLabel1.Text = "アドレス";
             // 
             // tsCombo_キー
             // 
@@ -612,8 +596,6 @@ namespace RegPro
             // 
             // tsButton_移動
             // 
-            this.tsButton_移動.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsButton_移動.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.tsButton_移動.Name = "tsButton_移動";
             this.tsButton_移動.Text = "移動";
             this.tsButton_移動.Click += new System.EventHandler(this.tsButton_移動_Click);
@@ -873,7 +855,6 @@ namespace RegPro
             // toolStrip3
             // 
             this.toolStrip3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.toolStripLabel1,
                 this.tsCombo_キー,
                 this.tsButton_移動});
             this.toolStrip3.Location = new System.Drawing.Point(0, 49);
@@ -1408,7 +1389,6 @@ namespace RegPro
         private System.Windows.Forms.ToolStripButton tsButton_差分検出;
         private System.Windows.Forms.ToolStripButton tsButton_復元;
         private System.Windows.Forms.ToolStripButton toolStripButton11;
-        private System.Windows.Forms.ToolStripLabel toolStripLabel1;
         private System.Windows.Forms.ToolStripComboBox tsCombo_キー;
         private System.Windows.Forms.ToolStripButton tsButton_移動;
         private System.Windows.Forms.ToolStripStatusLabel tss_キー名;
