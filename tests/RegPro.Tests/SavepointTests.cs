@@ -139,6 +139,15 @@ namespace RegPro.Tests
 
         static void ComputerSavePoint()
         {
+            // エクスポートできないキー（外で消された）のセーブポイントは失敗を知らせ、何も残さない
+            Ui.Select(KeyPath + @"\old");
+            Registry.CurrentUser.DeleteSubKeyTree(Base + @"\Old");
+            IAsyncResult ar = Ui.StartItem("ms_セーブポイント作成");
+            Assert.Contains("セーブポイントの作成に失敗しました", Ui.Message(DialogResult.OK, ar));
+            Ui.Finish(ar);
+            Assert.Empty(Directory.GetDirectories(Ui.Get<string>("_APPLICATION_ROOT") + "/tool/Savepoint"));
+            MakeKeys();
+
             MakeSavePoint("tsButton_セーブポイント作成");
             string[] points = Directory.GetDirectories(Ui.Get<string>("_APPLICATION_ROOT") + "/tool/Savepoint");
             Assert.Equal(5, Directory.GetFiles(points.Single()).Length);

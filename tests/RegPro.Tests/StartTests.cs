@@ -40,6 +40,7 @@ namespace RegPro.Tests
         static void WriteKinds()
         {
             Harness.ClearRegistry();
+            Registry.ClassesRoot.CreateSubKey(@".regprotest\ShellNew").Close();
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\RegProTest\Kinds"))
             {
                 key.SetValue("", "既定の値");
@@ -58,6 +59,9 @@ namespace RegPro.Tests
             string[] hives = Ui.Do(() => tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
             Assert.Equal("マイ コンピュータ", Ui.Do(() => tree.Nodes[0].Text));
             Assert.Equal(new[] { "HKEY_CLASSES_ROOT", "HKEY_CURRENT_USER", "HKEY_LOCAL_MACHINE", "HKEY_USERS", "HKEY_CURRENT_CONFIG" }, hives);
+
+            // HKEY_CLASSES_ROOT の下のキーのサブキーは、展開しなくても裏で読み込まれる
+            Ui.WaitUntil(() => Ui.NodeExists(@"HKEY_CLASSES_ROOT\.regprotest\shellnew"), "HKEY_CLASSES_ROOT の先読み");
 
             Ui.Select(@"HKEY_CURRENT_USER\software\regprotest\kinds");
             string[][] rows = Ui.Rows();
