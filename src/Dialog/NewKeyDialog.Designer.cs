@@ -41,7 +41,7 @@ namespace RegPro.Dialog
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(77, 12);
             this.label1.TabIndex = 0;
-            this.label1.Text = "キーの名前(&N):";
+            this.label1.Text = "名前(&N):";
             // 
             // textBox1
             // 

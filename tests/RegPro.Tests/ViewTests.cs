@@ -118,7 +118,7 @@ namespace RegPro.Tests
             Ui.Item("ms_バージョン情報");
             Ui.Modal<VersionDispDialog>(d =>
             {
-                Assert.Contains(d.Controls.Cast<Control>(), c => c.Text.Contains("RegPro"));
+                Assert.Contains(d.Controls.Cast<Control>(), c => c.Text == "バージョン 1.0.0.0");
                 d.Controls.OfType<Button>().First().PerformClick();
             });
             Ui.WaitUntil(() => !Ui.OpenForms().OfType<VersionDispDialog>().Any(), "バージョン情報が閉じること");
