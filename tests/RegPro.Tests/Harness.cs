@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -164,23 +163,12 @@ namespace RegPro.Tests
             return Finish(Start(method, args));
         }
 
-        /// <summary>Form1 のイベントハンドラを (sender, EventArgs.Empty) で呼ぶ（モーダルが開かないもの）</summary>
-        public static void Click(string handler)
-        {
-            Call(handler, Form, EventArgs.Empty);
-        }
-
-        /// <summary>Form1 のメソッドを UI スレッドで呼び始める（モーダルはその後 Modal や Answer で答える）</summary>
+        /// <summary>Form1 のメソッドを UI スレッドで呼び始める（モーダルはその後 Modal や Message で答える）</summary>
         public static IAsyncResult Start(string method, params object[] args)
         {
             Form1 form = Form;
             MethodInfo m = typeof(Form1).GetMethods(Any).First(x => x.Name == method && x.GetParameters().Length == args.Length);
             return form.BeginInvoke(new Func<object>(() => m.Invoke(form, args)));
-        }
-
-        public static IAsyncResult StartClick(string handler)
-        {
-            return Start(handler, Form, EventArgs.Empty);
         }
 
         public static object Finish(IAsyncResult ar)

@@ -104,7 +104,7 @@ namespace RegPro.Tests
             }
         }
 
-        /// <summary>検索ダイアログに text を入れて OK。keyOnly なら「値」だけ</summary>
+        /// <summary>検索ダイアログに text を入れて OK。valueOnly なら「値」だけを探す</summary>
         static IAsyncResult Search(string item, string text, bool valueOnly = false)
         {
             IAsyncResult ar = Ui.StartItem(item);
