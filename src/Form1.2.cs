@@ -607,6 +607,7 @@ namespace RegPro
         {
             if (e.KeyData == Keys.F2 && listView1.SelectedItems.Count > 0)
             {
+                listView1.LabelEdit = true;
                 listView1.SelectedItems[0].BeginEdit();
             }
             else if (e.KeyData == Keys.Apps && listView1.SelectedItems.Count > 0)
@@ -631,6 +632,9 @@ namespace RegPro
         private void listView1_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
             this.AfterEditListViewItem(e.Label);
+            // As in the tree, label editing is on only for one edit, by F2 or the rename commands
+            // (on Mono this event also comes after a cancelled edit, with a null label).
+            listView1.LabelEdit = false;
         }
 
         private void listView1_MouseUp(object sender, MouseEventArgs e)
@@ -749,6 +753,7 @@ namespace RegPro
         {
             if (listView1.SelectedItems.Count > 0)
             {
+                listView1.LabelEdit = true;
                 listView1.SelectedItems[0].BeginEdit();
             }
         }
@@ -762,6 +767,7 @@ namespace RegPro
             }
             if ((listView1.Focused) && (listView1.SelectedItems.Count > 0))
             {
+                listView1.LabelEdit = true;
                 listView1.SelectedItems[0].BeginEdit();
             }
         }

@@ -911,7 +911,6 @@ namespace RegPro
             this.listView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listView1.FullRowSelect = true;
             this.listView1.HideSelection = false;
-            this.listView1.LabelEdit = true;
             this.listView1.Location = new System.Drawing.Point(0, 0);
             this.listView1.Name = "listView1";
             this.listView1.Size = new System.Drawing.Size(520, 440);
@@ -1006,7 +1005,7 @@ namespace RegPro
             this.dgv_検索_キー.Name = "dgv_検索_キー";
             this.dgv_検索_キー.ReadOnly = true;
             this.dgv_検索_キー.RowHeadersVisible = false;
-            this.dgv_検索_キー.RowTemplate.Height = 16;
+            this.dgv_検索_キー.RowTemplate.Height = 20;
             this.dgv_検索_キー.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv_検索_キー.Size = new System.Drawing.Size(770, 150);
             this.dgv_検索_キー.TabIndex = 0;
@@ -1036,7 +1035,7 @@ namespace RegPro
             this.dgv_検索_名前.Name = "dgv_検索_名前";
             this.dgv_検索_名前.ReadOnly = true;
             this.dgv_検索_名前.RowHeadersVisible = false;
-            this.dgv_検索_名前.RowTemplate.Height = 16;
+            this.dgv_検索_名前.RowTemplate.Height = 20;
             this.dgv_検索_名前.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv_検索_名前.Size = new System.Drawing.Size(770, 150);
             this.dgv_検索_名前.TabIndex = 0;
@@ -1073,7 +1072,7 @@ namespace RegPro
             this.dgv_検索_データ.Name = "dgv_検索_データ";
             this.dgv_検索_データ.ReadOnly = true;
             this.dgv_検索_データ.RowHeadersVisible = false;
-            this.dgv_検索_データ.RowTemplate.Height = 16;
+            this.dgv_検索_データ.RowTemplate.Height = 20;
             this.dgv_検索_データ.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv_検索_データ.Size = new System.Drawing.Size(770, 150);
             this.dgv_検索_データ.TabIndex = 0;
@@ -1118,7 +1117,7 @@ namespace RegPro
             this.dgv_差分検出.Name = "dgv_差分検出";
             this.dgv_差分検出.ReadOnly = true;
             this.dgv_差分検出.RowHeadersVisible = false;
-            this.dgv_差分検出.RowTemplate.Height = 16;
+            this.dgv_差分検出.RowTemplate.Height = 20;
             this.dgv_差分検出.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv_差分検出.Size = new System.Drawing.Size(770, 150);
             this.dgv_差分検出.TabIndex = 0;

@@ -211,7 +211,7 @@ namespace RegPro {
 												dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 												dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = "新しく作成されたキー";
 												dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(orgValue);
-												dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+												dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 
 												#endregion
 												
@@ -276,7 +276,7 @@ namespace RegPro {
 													dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = regName;
 													dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = "新しく作成された値";
 													dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(regValue);
-													dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+													dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 												}
 
 												#endregion
@@ -340,7 +340,7 @@ namespace RegPro {
 														dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 														dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(preValue);
 														dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(orgValue);
-														dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+														dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 													}
 													
 													// Removed so that whatever is left in proTable when
@@ -354,7 +354,7 @@ namespace RegPro {
 													dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 													dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = "新しく作成されたキー";
 													dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(orgValue);
-													dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+													dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 												}
 
 												#endregion
@@ -417,7 +417,7 @@ namespace RegPro {
 														dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = regName;
 														dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(Convert.ToString(nowTable[check_key]));
 														dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(regValue);
-														dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+														dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 														// Removing the entry keeps it out of the
 														// deleted-value rows written when the hunk is
 														// closed.
@@ -430,7 +430,7 @@ namespace RegPro {
 														dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = regName;
 														dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = "新しく作成された値";
 														dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(regValue);
-														dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+														dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 													}
 												}
 
@@ -590,7 +590,7 @@ namespace RegPro {
 												dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 												dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(orgValue);
 												dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = "削除されたキー";
-												dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+												dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 
 												#endregion
 												
@@ -652,7 +652,7 @@ namespace RegPro {
 													else {
 														dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = "削除された値";
 													}
-													dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+													dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 												}
 
 												#endregion
@@ -682,7 +682,7 @@ namespace RegPro {
 											dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 											dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(Convert.ToString(de.Value));
 											dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = "削除されたキー";
-											dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+											dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 										}
 									}
 									if (nowTable != null) {
@@ -699,7 +699,7 @@ namespace RegPro {
 											dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = oName;
 											dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(oValue);
 											dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = "削除された値";
-											dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 16;
+											dgv_差分検出.Rows[dgv_差分検出.Rows.Count - 1].Height = 20;
 										}
 									}
 									

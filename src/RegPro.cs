@@ -629,7 +629,7 @@ namespace RegPro
                             dgv_検索_キー.Rows.Add();
                             dgv_検索_キー[0, dgv_検索_キー.Rows.Count - 1].Value
                                 = TrimBlockBlanket(tempRows[1]); //　閉じ角括弧を除いて入力
-                            dgv_検索_キー.Rows[dgv_検索_キー.Rows.Count - 1].Height = 16;
+                            dgv_検索_キー.Rows[dgv_検索_キー.Rows.Count - 1].Height = 20;
                             cnt_Key++;
                         }
                         else if (tempRows[1].Contains("="))
@@ -680,7 +680,7 @@ namespace RegPro
                                             = TrimBlockBlanket(pathKey); //　閉じ角括弧を除いて入力
                                         dgv_検索_名前[1, dgv_検索_名前.Rows.Count - 1].Value //　名前
                                             = name;
-                                        dgv_検索_名前.Rows[dgv_検索_名前.Rows.Count - 1].Height = 16;
+                                        dgv_検索_名前.Rows[dgv_検索_名前.Rows.Count - 1].Height = 20;
                                         cnt_Value++;
                                     }
                                 }
@@ -697,7 +697,7 @@ namespace RegPro
                                             = name;
                                         dgv_検索_データ[2, dgv_検索_データ.Rows.Count - 1].Value //　データ
                                             = ValueFormat(tmpNameAData[1]);
-                                        dgv_検索_データ.Rows[dgv_検索_データ.Rows.Count - 1].Height = 16;
+                                        dgv_検索_データ.Rows[dgv_検索_データ.Rows.Count - 1].Height = 20;
                                         cnt_Data++;
                                     }
                                 }
