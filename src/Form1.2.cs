@@ -30,7 +30,8 @@ namespace RegPro
         private void FavoriteItem_MouseDown(object sender, MouseEventArgs e)
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
-            if (e.Button == MouseButtons.Left)
+            // Only a favourite item goes to its key; a folder (tagged 0) holds no key path.
+            if (e.Button == MouseButtons.Left && tsmi.Tag == null)
             {
                 FocusParticularKey(tsmi.ToolTipText, true);
             }
@@ -58,7 +59,7 @@ namespace RegPro
             // フォルダ名を入力して、空のフォルダを追加する
             NewKeyDialog dlg = new NewKeyDialog();
             dlg.Text = "フォルダを追加";
-            if (dlg.ShowDialog() == DialogResult.OK && !dlg.textBox1.Text.Equals(""))
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 WritePrivateProfileString("favorite_folder", dlg.textBox1.Text, "", this._INI_FILE_PATH);
                 InitFavorite();

@@ -146,9 +146,9 @@ namespace RegPro
                             TreeNodeEx newNode = new TreeNodeEx(keyStr);
                             //追加したノードの直下のサブキーを子ノードとして登録する
                             string newPath = keyRoots[1] + "\\" + keyStr;
-                            // Trimming covers an empty subkey path, where the join would leave a
-                            // trailing backslash.
-                            newPath = newPath.TrimEnd('\\');
+                            // Trimming covers an empty subkey path (a key right under a hive),
+                            // where the join would leave a leading backslash.
+                            newPath = newPath.TrimStart('\\');
                             string[] dirs = objReg.GetListSubKeyNames(newPath);
                             // If the new key cannot be listed and dirs is null, this loop throws.
                             foreach (string dirName in dirs)
@@ -156,9 +156,9 @@ namespace RegPro
                                 newNode.Nodes.Add(new TreeNodeEx(dirName));
                             }
                             node.Nodes.Add(newNode);
-                            // Marks the node as filled so it is not filled a second time on
-                            // expand.
-                            node.SubFoldersAdded = true;
+                            // Marks the new node, whose subkeys were just added, as filled so it
+                            // is not filled a second time on expand.
+                            newNode.SubFoldersAdded = true;
                         }
                     }
 

@@ -397,9 +397,9 @@ namespace RegPro
                             case "System.Int32":
                                 itemDefaultvalue.ImageIndex = 4;
                                 itemDefaultvalue.SubItems.Add(_ENTRY_TYPE_DWORD);
-                                // Hex comes from the unsigned value and decimal from the raw
-                                // signed Int32, so -1 shows as "0xffffffff (-1)".
-                                itemDefaultvalue.SubItems.Add("0x" + string.Format("{0,0:x8}", Convert.ToUInt32(objDefaultvalue)) + " (" + objDefaultvalue + ")");
+                                // Hex of the Int32 gives its unsigned digits and decimal the raw
+                                // signed value, so -1 shows as "0xffffffff (-1)".
+                                itemDefaultvalue.SubItems.Add("0x" + string.Format("{0,0:x8}", objDefaultvalue) + " (" + objDefaultvalue + ")");
                                 break;
                             // Any other type is still added but has no type or data columns.
                             default:

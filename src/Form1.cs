@@ -73,10 +73,15 @@ namespace RegPro {
 					try {
 						// reg.exe exports the current state of that key into tmp_now.txt,
 						// overwriting any earlier file, so it can be diffed against the snapshot.
+						// A failed export (the key no longer exists) reaches the catch below.
 						Process preProcess = Process.Start(ExecuteRegCMD(preCmd));
 						preProcess.WaitForExit();
+						int exitCode = preProcess.ExitCode;
 						preProcess.Close();
 						preProcess.Dispose();
+						if (exitCode != 0) {
+							throw new IOException(registryKey);
+						}
 					}
 					catch (Exception) {
 						MessageBox.Show(Properties.Resources.ERR_MSG_J_009 + "　　\r\nセーブポイントを作成したレジストリキーが見つかりません。　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -533,7 +538,8 @@ namespace RegPro {
 												}
 												
 												// The key is built as parentKey + "," + regName and
-												// split on the first comma at 626. A comma in the
+												// split on the first comma where the deleted values
+												// are listed. A comma in the
 												// key path therefore shifts the split.
 												if (isExist) {
 													// オリジナル値を比較用テーブルに追加
@@ -689,8 +695,8 @@ namespace RegPro {
 										// 削除分を追加
 										foreach (DictionaryEntry de in nowTable) {
 											string key = Convert.ToString(de.Key);
-											string oKey = key.Split(',')[0];
-											string oName = key.Split(',')[1];
+											string oKey = key.Split(new char[] { ',' }, 2)[0];
+											string oName = key.Split(new char[] { ',' }, 2)[1];
 											string oValue = Convert.ToString(de.Value);
 											
 											dgv_差分検出.Rows.Add();

@@ -209,7 +209,8 @@ namespace RegPro
         {
             Microsoft.Win32.RegistryKey subKey
                 = RegKey.OpenSubKey(regPath, false);
-            object retVar = subKey.GetValue(entryName);
+            // REG_EXPAND_SZ is read as stored, with its %variables% unexpanded.
+            object retVar = subKey.GetValue(entryName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
             subKey.Close();
 
             return retVar; //　成功：オブジェクト、失敗：ヌル

@@ -49,6 +49,7 @@ namespace RegPro.Dialog
             this.textBox1.Name = "textBox1";
             this.textBox1.Size = new System.Drawing.Size(360, 19);
             this.textBox1.TabIndex = 1;
+            this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
             // 
             // button1
             // 

@@ -14,6 +14,15 @@ namespace RegPro.Dialog
         public NewKeyDialog()
         {
             InitializeComponent();
+            button1.Enabled = false;
+        }
+
+        /// <summary>
+        /// 名前が入力されているときだけ OK ボタンを有効にします。
+        /// </summary>
+        private void textBox1_TextChanged(object sender, EventArgs e)
+        {
+            button1.Enabled = textBox1.Text.Length > 0;
         }
     }
 }

@@ -104,6 +104,9 @@ namespace RegPro.Tests
                 Ui.Finish(ar);
             }
             Assert.Equal("（なし）", Favorite("フォルダ").ToolTipText);
+            // フォルダのクリックではキーは変わらない
+            Ui.Call("FavoriteItem_MouseDown", Favorite("フォルダ"), new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+            Assert.Equal(@"マイ コンピュータ\" + BasePath + @"\f1", Ui.SelectedPath());
             ar = RightClick("フォルダ", "cms4_tsmi_削除");
             Assert.Contains("「フォルダ」 をお気に入りから削除しますか", Ui.Message(DialogResult.Yes, ar));
             Ui.Finish(ar);

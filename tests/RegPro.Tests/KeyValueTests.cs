@@ -23,9 +23,12 @@ namespace RegPro.Tests
                 key.SetValue("d", -1, RegistryValueKind.DWord);
                 key.SetValue("q", 1L, RegistryValueKind.QWord);
                 key.SetValue("m", new[] { "a", "b" }, RegistryValueKind.MultiString);
-                key.SetValue("e", "C:\\e", RegistryValueKind.ExpandString);
+                key.SetValue("e", "%HOME%\\e", RegistryValueKind.ExpandString);
             }
-            Registry.CurrentUser.CreateSubKey(Base + @"\Edit\Child").Close();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Base + @"\Edit\Child"))
+            {
+                key.SetValue("", -1, RegistryValueKind.DWord);
+            }
         }
 
         static void NewKey(string item, string name)
@@ -53,7 +56,20 @@ namespace RegPro.Tests
             string[] children = Ui.Do(() => Ui.Get<TreeView>("treeView1").SelectedNode.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
             Assert.Equal(new[] { "edit", "k0", "k1", "k2", "k3" }, children.OrderBy(c => c));
 
+            // 名前が空のあいだは OK できない
             IAsyncResult ar = Ui.StartItem("キーKToolStripMenuItem");
+            Ui.Modal<NewKeyDialog>(d =>
+            {
+                Assert.False(((Button)d.AcceptButton).Enabled);
+                d.textBox1.Text = "x";
+                Assert.True(((Button)d.AcceptButton).Enabled);
+                d.textBox1.Text = "";
+                Assert.False(((Button)d.AcceptButton).Enabled);
+                d.CancelButton.PerformClick();
+            });
+            Ui.Finish(ar);
+
+            ar = Ui.StartItem("キーKToolStripMenuItem");
             Ui.Modal<NewKeyDialog>(d => { d.textBox1.Text = "K0"; d.AcceptButton.PerformClick(); });
             Assert.Contains("「K0」 は既に存在します", Ui.Message(DialogResult.OK));
             Ui.Finish(ar);
@@ -158,6 +174,10 @@ namespace RegPro.Tests
             Assert.Equal("0x0000000000000010 (16)", Ui.Row("q")[2]);
             Assert.Equal("x y", Ui.Row("m")[2]);
             Assert.Equal("D:\\z", Ui.Row("e")[2]);
+
+            // 0x80000000 以上の DWORD の既定値
+            Ui.Select(BasePath + @"\edit\child");
+            Assert.Equal(new[] { "(既定)", "REG_DWORD", "0xffffffff (-1)" }, Ui.Rows()[0]);
         }
 
         [Fact]
@@ -175,6 +195,10 @@ namespace RegPro.Tests
             Ui.Call("listView1_AfterLabelEdit", list, new LabelEditEventArgs(index, "b2"));
             Assert.Null(Ui.Row("b"));
             Assert.Equal(new[] { "b2", "REG_BINARY", "0a ff" }, Ui.Row("b2"));
+            // 展開可能な文字列は変数のまま
+            index = Ui.Do(() => { list.SelectedItems.Clear(); ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text == "e"); item.Selected = true; return item.Index; });
+            Ui.Call("listView1_AfterLabelEdit", list, new LabelEditEventArgs(index, "e2"));
+            Assert.Equal(new[] { "e2", "REG_EXPAND_SZ", "%HOME%\\e" }, Ui.Row("e2"));
 
             // 値を 1 つ削除
             IAsyncResult ar = Edit("s", () => Ui.StartItem("cms2_tsmi_削除"));

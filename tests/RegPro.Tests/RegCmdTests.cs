@@ -24,6 +24,8 @@ namespace RegPro.Tests
                 key.SetValue("d", 255, RegistryValueKind.DWord);
             }
             Registry.CurrentUser.CreateSubKey(Base + @"\C\Sub").Close();
+            Registry.CurrentUser.DeleteSubKeyTree("RegProTop2", false);
+            Registry.CurrentUser.CreateSubKey("RegProTop").Close();
         }
 
         static string Export(string item, string file)
@@ -88,6 +90,16 @@ namespace RegPro.Tests
             Assert.True(Ui.KeyExists(Base + @"\C2\Sub"));
             Assert.True(Ui.NodeExists(BasePath + @"\c2"));
             Assert.False(Ui.NodeExists(BasePath + @"\c"));
+            // 親を閉じて開き直しても、サブキーは 1 つだけ
+            Ui.Select(BasePath);
+            Ui.Do(() => { tree.SelectedNode.Collapse(); tree.SelectedNode.Expand(); });
+            Assert.Equal(new[] { "sub" }, Ui.Do(() => tree.SelectedNode.Nodes.Cast<TreeNode>().First(n => n.Text == "c2").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
+
+            // ルートキー直下のキーの名前の変更
+            Ui.Select(@"HKEY_CURRENT_USER\regprotop");
+            Ui.Call("treeView1_AfterLabelEdit", tree, new NodeLabelEditEventArgs(Ui.Do(() => tree.SelectedNode), "regprotop2"));
+            Assert.True(Ui.KeyExists("RegProTop2"));
+            Assert.True(Ui.NodeExists(@"HKEY_CURRENT_USER\regprotop2"));
         }
 
         static void MakeSearchKeys()

@@ -24,6 +24,7 @@ namespace RegPro.Tests
                 key.SetValue("keep", "a");
                 key.SetValue("chg", "old");
                 key.SetValue("del", "x");
+                key.SetValue("d,el", "y");
             }
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Base + @"\Old"))
             {
@@ -39,6 +40,7 @@ namespace RegPro.Tests
                 key.SetValue("add", "new");
                 key.SetValue("chg", "new");
                 key.DeleteValue("del");
+                key.DeleteValue("d,el");
             }
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Base + @"\NewKey"))
             {
@@ -77,6 +79,7 @@ namespace RegPro.Tests
         {
             new[] { KeyPath, "add", "新しく作成された値", "new" },
             new[] { KeyPath, "chg", "old", "new" },
+            new[] { KeyPath, "d,el", "y", "削除された値" },
             new[] { KeyPath, "del", "x", "削除された値" },
             new[] { KeyPath + @"\bare", "(既定)", "新しく作成されたキー", "(値の設定なし)" },
             new[] { KeyPath + @"\newkey", "(既定)", "新しく作成されたキー", "nk" },
@@ -129,6 +132,13 @@ namespace RegPro.Tests
             Assert.Equal("old default", Ui.Value(Base + @"\Old", ""));
             Assert.Equal("old", Ui.Row("chg")[2]);
             Assert.True(Ui.KeyExists(Base + @"\NewKey"));
+
+            // セーブポイントを作成したキーが消えていると、差分検出はそれを知らせる
+            Registry.CurrentUser.DeleteSubKeyTree(Base);
+            ar = Ui.StartItem("ms_差分検出");
+            Ui.Modal<ComDifferenceDialog>(d => d.AcceptButton.PerformClick());
+            Assert.Contains("セーブポイントを作成したレジストリキーが見つかりません", Ui.Message(DialogResult.OK, ar));
+            Ui.Finish(ar);
         }
 
         [Fact]
