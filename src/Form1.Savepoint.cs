@@ -30,12 +30,7 @@ namespace RegPro
                 foreach (string regKey in regKeys)
                 {
                     string filePath = savePointPath + "\\" + regKey.Replace("\\", "_") + ".reg";
-                    Process p = Process.Start(ExecuteRegCMD("export " + QuoteCommandArgument(regKey) + " " + QuoteCommandArgument(filePath)));
-                    p.WaitForExit();
-                    int exitCode = p.ExitCode;
-                    p.Close();
-                    p.Dispose();
-                    if (exitCode != 0)
+                    if (RunRegCMD("export " + QuoteCommandArgument(regKey) + " " + QuoteCommandArgument(filePath)) != 0)
                     {
                         throw new IOException(regKey);
                     }
@@ -75,10 +70,7 @@ namespace RegPro
                         // セーブポイントのファイルを 1 つずつインポート
                         foreach (string filePath in Directory.GetFiles(savePointPath))
                         {
-                            Process p = Process.Start(ExecuteRegCMD("import " + QuoteCommandArgument(filePath)));
-                            p.WaitForExit();
-                            p.Close();
-                            p.Dispose();
+                            RunRegCMD("import " + QuoteCommandArgument(filePath));
                         }
                     }
                     catch (Exception)
@@ -100,6 +92,19 @@ namespace RegPro
                 MessageBox.Show(Properties.Resources.ERR_MSG_J_010 + "　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             dialog.Dispose();
+        }
+
+        /// <summary>
+        /// reg.exe を実行して終わるのを待ち、終了コードを返す
+        /// </summary>
+        private int RunRegCMD(string arg)
+        {
+            Process p = Process.Start(ExecuteRegCMD(arg));
+            p.WaitForExit();
+            int exitCode = p.ExitCode;
+            p.Close();
+            p.Dispose();
+            return exitCode;
         }
         #endregion
     }

@@ -74,12 +74,7 @@ namespace RegPro {
 						// reg.exe exports the current state of that key into tmp_now.txt,
 						// overwriting any earlier file, so it can be diffed against the snapshot.
 						// A failed export (the key no longer exists) reaches the catch below.
-						Process preProcess = Process.Start(ExecuteRegCMD(preCmd));
-						preProcess.WaitForExit();
-						int exitCode = preProcess.ExitCode;
-						preProcess.Close();
-						preProcess.Dispose();
-						if (exitCode != 0) {
+						if (RunRegCMD(preCmd) != 0) {
 							throw new IOException(registryKey);
 						}
 					}
@@ -695,8 +690,9 @@ namespace RegPro {
 										// 削除分を追加
 										foreach (DictionaryEntry de in nowTable) {
 											string key = Convert.ToString(de.Key);
-											string oKey = key.Split(new char[] { ',' }, 2)[0];
-											string oName = key.Split(new char[] { ',' }, 2)[1];
+											string[] keyName = key.Split(new char[] { ',' }, 2);
+											string oKey = keyName[0];
+											string oName = keyName[1];
 											string oValue = Convert.ToString(de.Value);
 											
 											dgv_差分検出.Rows.Add();

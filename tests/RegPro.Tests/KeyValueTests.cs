@@ -180,6 +180,20 @@ namespace RegPro.Tests
             Assert.Equal(new[] { "(既定)", "REG_DWORD", "0xffffffff (-1)" }, Ui.Rows()[0]);
         }
 
+        /// <summary>name の行を選んで、ラベル編集を newName で確定する</summary>
+        static void RenameValue(string name, string newName)
+        {
+            ListView list = Ui.Get<ListView>("listView1");
+            int index = Ui.Do(() =>
+            {
+                list.SelectedItems.Clear();
+                ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text == name);
+                item.Selected = true;
+                return item.Index;
+            });
+            Ui.Call("listView1_AfterLabelEdit", list, new LabelEditEventArgs(index, newName));
+        }
+
         [Fact]
         public void RenameAndDeleteValuesAndKeys()
         {
@@ -191,13 +205,11 @@ namespace RegPro.Tests
             Ui.Select(BasePath + @"\edit");
             ListView list = Ui.Get<ListView>("listView1");
             // 値の名前の変更（F2 の後のラベル編集の確定）
-            int index = Ui.Do(() => { ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text == "b"); item.Selected = true; return item.Index; });
-            Ui.Call("listView1_AfterLabelEdit", list, new LabelEditEventArgs(index, "b2"));
+            RenameValue("b", "b2");
             Assert.Null(Ui.Row("b"));
             Assert.Equal(new[] { "b2", "REG_BINARY", "0a ff" }, Ui.Row("b2"));
             // 展開可能な文字列は変数のまま
-            index = Ui.Do(() => { list.SelectedItems.Clear(); ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text == "e"); item.Selected = true; return item.Index; });
-            Ui.Call("listView1_AfterLabelEdit", list, new LabelEditEventArgs(index, "e2"));
+            RenameValue("e", "e2");
             Assert.Equal(new[] { "e2", "REG_EXPAND_SZ", "%HOME%\\e" }, Ui.Row("e2"));
 
             // 値を 1 つ削除
