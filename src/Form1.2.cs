@@ -82,7 +82,7 @@ namespace RegPro
 
             // A stored value with no comma yields one element, and reading the second would throw;
             // only the empty case is skipped here.
-            itemValues = valueStr.Split(',');
+            itemValues = SplitFavoriteValue(valueStr);
             if (!itemValues[0].Equals(""))
             {
                 name = itemValues[0];
@@ -114,8 +114,8 @@ namespace RegPro
                     // "HKEY_CURRENT_USER\Software".
                     String valuePath = dlg.textBox2.Text.TrimEnd('\\');
 
-                    // The name and path are joined with a comma, so a comma inside the display
-                    // name would split wrongly when read back.
+                    // The name and path are joined with a comma; SplitFavoriteValue splits them
+                    // before the hive name, so a comma inside the display name is kept.
                     WritePrivateProfileString("favorite_item", key, dlg.textBox1.Text + "," + valuePath, this._INI_FILE_PATH);
                     // The favourites menu is rebuilt from the settings file so the menu shows the
                     // saved text.
@@ -462,36 +462,41 @@ namespace RegPro
                     // Each key waits 100 ms so the background loading does not hog the UI thread
                     // it calls into.
                     System.Threading.Thread.Sleep(100);
-                    // Keys already filled, by user expansion or an earlier pass, are skipped so
-                    // their children are not added twice.
-                    if (!mNode.SubFoldersAdded)
+                    // Each key is checked, filled and marked on the UI thread in one call, so an
+                    // expansion by the user cannot fill it between the check and the mark.
+                    this.Invoke((MethodInvoker)delegate
                     {
-                        String[] tgtPaths = SplitRegRootPath(mNode.FullPath);
-                        // Only keys that split into a root or subpath are read.
-                        if (!tgtPaths[0].Equals("") || !tgtPaths[1].Equals(""))
+                        // Keys already filled, by user expansion or an earlier pass, are skipped so
+                        // their children are not added twice.
+                        if (!mNode.SubFoldersAdded)
                         {
-                            RegMTN rm = new RegMTN(tgtPaths[0], false);
-                            var items = rm.GetListSubKeyNames(tgtPaths[1]);
-                            if (items != null)
+                            String[] tgtPaths = SplitRegRootPath(mNode.FullPath);
+                            // Only keys that split into a root or subpath are read.
+                            if (!tgtPaths[0].Equals("") || !tgtPaths[1].Equals(""))
                             {
-                                if (items.Length > 30)
+                                RegMTN rm = new RegMTN(tgtPaths[0], false);
+                                var items = rm.GetListSubKeyNames(tgtPaths[1]);
+                                if (items != null)
                                 {
-                                    Cursor.Current = Cursors.AppStarting;
-                                }
+                                    if (items.Length > 30)
+                                    {
+                                        Cursor.Current = Cursors.AppStarting;
+                                    }
 
-                                foreach (String txtLine in items)
-                                {
-                                    // Tree nodes belong to the UI thread, so each child is added
-                                    // through Invoke, one call per subkey.
-                                    this.Invoke(bridge, new Object[] { mNode, txtLine });
+                                    foreach (String txtLine in items)
+                                    {
+                                        // Already on the UI thread, so Invoke adds each child
+                                        // directly.
+                                        this.Invoke(bridge, new Object[] { mNode, txtLine });
+                                    }
                                 }
+                                // The flag is set even when no subkeys were returned, so empty keys
+                                // are not read again.
+                                mNode.SubFoldersAdded = true;
+                                rm.Close();
                             }
-                            // The flag is set even when no subkeys were returned, so empty keys
-                            // are not read again.
-                            mNode.SubFoldersAdded = true;
-                            rm.Close();
                         }
-                    }
+                    });
                 }
             }
         }
@@ -986,8 +991,9 @@ namespace RegPro
             this.Invoke(exBridge);
 
             String[] msgStr = Resources.CFM_MSG_J_006.Split(',');
-            // The completion message is shown from the worker thread once the export returns.
-            DialogResult result = MessageBox.Show(msgStr[1] + "　　", msgStr[0], MessageBoxButtons.OK, MessageBoxIcon.Information);
+            // The completion message is shown on the UI thread once the export returns, so it is
+            // modal and no second export can start the busy worker while it is open.
+            DialogResult result = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(msgStr[1] + "　　", msgStr[0], MessageBoxButtons.OK, MessageBoxIcon.Information)));
         }
 
         private void ms_インポート_Click(object sender, EventArgs e)

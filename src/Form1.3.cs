@@ -450,10 +450,12 @@ namespace RegPro
             string regKey = "import " + QuoteCommandArgument(openFileDialog1.FileName);
             try
             {
-                Process p = Process.Start(this.ExecuteRegCMD(regKey));
-                p.WaitForExit();
-                p.Close();
-                p.Dispose();
+                // A file that reg cannot import (not a registry file, or unreadable) reaches the
+                // catch below.
+                if (RunRegCMD(regKey) != 0)
+                {
+                    throw new IOException(openFileDialog1.FileName);
+                }
                 // The resource text is "title,body", split on the first comma pair.
                 string[] message = RegPro.Properties.Resources.CFM_MSG_J_005.Split(',');
                 MessageBox.Show(openFileDialog1.FileName + " " + message[1] + "　　", message[0], MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -569,6 +571,11 @@ namespace RegPro
             }
             catch (Exception)
             {
+                // The key opened above is closed on this path too.
+                if (RegObj != null)
+                {
+                    RegObj.Close();
+                }
                 // The resource text is "title,body". Any failure while creating the key ends up
                 // here.
                 string[] message = RegPro.Properties.Resources.ERR_MSG_J_006.Split(',');
@@ -606,22 +613,48 @@ namespace RegPro
                 if (!splitArray[0].Equals("") || !splitArray[1].Equals("") || !oldLabelName.Equals("") || !newLabelName.Equals(""))
                 {
 
+                    // 同じ名前（大文字小文字の違いだけのものも）はコピー先が元のキーと同じになるので、変更しない
+                    if (newLabelName.ToLower().Equals(oldLabelName.ToLower()))
+                    {
+                        e.CancelEdit = true;
+                        return;
+                    }
+
                     // 同じファイルブランチフルパスまで取得。それ以降は削除する
-                    string oldFullPath = Path.GetDirectoryName(fullPath.Substring(_MY_COMPUTER_STR.Length));
+                    // The reg tool takes the path from the hive name on, without the separator
+                    // that follows the computer node text.
+                    string oldFullPath = Path.GetDirectoryName(GetWithOutMyCom(fullPath));
 
                     string oldRegKeyPath = oldFullPath + "\\" + oldLabelName;
                     string newRegKeyPath = oldFullPath + "\\" + newLabelName;
 
+                    // 名前の重複チェック（コピーが同じ名前のキーの値を上書きするため）
+                    RegMTN parentReg = new RegMTN(splitArray[0], false);
+                    bool exists = parentReg.ExistsRegKey((Path.GetDirectoryName(splitArray[1]) + "\\" + newLabelName).TrimStart('\\'));
+                    parentReg.Close();
+                    if (exists)
+                    {
+                        e.CancelEdit = true;
+                        MessageBox.Show("「" + newLabelName + "」 " + RegPro.Properties.Resources.ERR_MSG_J_001 + "　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
+
                     // キーを別名でコピーして、元ノードの削除
+                    // The original key is deleted only after the copy has succeeded.
                     string regKey = "copy " + QuoteCommandArgument(oldRegKeyPath) + " " + QuoteCommandArgument(newRegKeyPath) + " /s";
                     try
                     {
-                        Process p = Process.Start(this.ExecuteRegCMD(regKey));
-                        p.WaitForExit();
-                        p.Close();
-                        p.Dispose();
+                        if (RunRegCMD(regKey) != 0)
+                        {
+                            throw new IOException(newRegKeyPath);
+                        }
                     }
-                    catch (Exception) { }
+                    catch (Exception)
+                    {
+                        e.CancelEdit = true;
+                        MessageBox.Show(oldLabelName + " の名前を変更できませんでした。　　", "名前の変更エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                     // This gives the parent path relative to the hive. It is empty for a key
                     // directly under the hive.
                     string parentPath = Path.GetDirectoryName(splitArray[1]);

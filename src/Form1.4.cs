@@ -458,6 +458,18 @@ namespace RegPro
 				string oldLabel = this.listView1.SelectedItems[0].Text;
 				RegObj = new RegMTN(keys[0], true);
 
+				// 名前の重複チェック（ほかの値と同じ名前なら、その値を上書きしない）
+				foreach(string s in RegObj.GetListSubValueNames(keys[1]))
+				{
+					if(!s.Equals(oldLabel) && afterLabel.ToLower().Equals(s.ToLower()))
+					{
+						RegObj.Close();
+						MessageBox.Show("「" + afterLabel + "」 " + Resources.ERR_MSG_J_001 + "　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						this.LoadToListView((Library.TreeNodeEx)this.treeView1.SelectedNode);
+						return;
+					}
+				}
+
 				// Data and type are read before the delete, because afterwards the old value no
 				// longer exists. A failure between the delete and the create loses the value.
 				object res = RegObj.GetSubValueData(keys[1], oldLabel);
@@ -531,9 +543,9 @@ namespace RegPro
 		/// <returns></returns>
 		private string[] GetUnknownValue(string rootKey, string subKey, string valueName)
 		{
+			UInt32 hActionKey = 0;
 			try
 			{
-				UInt32 hActionKey = 0;
 				UInt32 rootKeyType = 0;
 
 				switch(rootKey)
@@ -627,6 +639,14 @@ namespace RegPro
 			catch(Exception)
 			{
 				return null;
+			}
+			finally
+			{
+				// 開いたキーを閉じる
+				if(hActionKey != 0)
+				{
+					RegCloseKey(hActionKey);
+				}
 			}
 		}
 

@@ -68,6 +68,9 @@ namespace RegPro
 
         [DllImport("advapi32.dll", CharSet = CharSet.Auto)]
         private static extern unsafe int RegQueryValueEx(UInt32 hKey, string lpValueName, UInt32 lpReserved, out UInt32 lpType, byte* lpData, ref UInt32 lpcbData);
+
+        [DllImport("advapi32.dll")]
+        private static extern int RegCloseKey(UInt32 hKey);
         #endregion
     }
 }

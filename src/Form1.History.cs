@@ -150,10 +150,14 @@ namespace RegPro
                             // where the join would leave a leading backslash.
                             newPath = newPath.TrimStart('\\');
                             string[] dirs = objReg.GetListSubKeyNames(newPath);
-                            // If the new key cannot be listed and dirs is null, this loop throws.
-                            foreach (string dirName in dirs)
+                            // A new key that cannot be listed (dirs is null) is added without
+                            // children.
+                            if (dirs != null)
                             {
-                                newNode.Nodes.Add(new TreeNodeEx(dirName));
+                                foreach (string dirName in dirs)
+                                {
+                                    newNode.Nodes.Add(new TreeNodeEx(dirName));
+                                }
                             }
                             node.Nodes.Add(newNode);
                             // Marks the new node, whose subkeys were just added, as filled so it

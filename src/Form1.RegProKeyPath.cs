@@ -454,9 +454,12 @@ namespace RegPro
                 Assembly asm = System.Reflection.Assembly.GetEntryAssembly();
                 //大文字小文字（Form1.cs[Design]の1部の文字が小文字）を判別していることを確認
                 Stream st = asm.GetManifestResourceStream(iconName);
-                System.IO.StreamReader sr = new System.IO.StreamReader(st);
                 // A missing resource makes st null, which throws and falls into the catch below.
-                return new Icon(sr.BaseStream);
+                // The icon reads the whole stream, so the reader and stream are closed after it.
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(st))
+                {
+                    return new Icon(sr.BaseStream);
+                }
             }
             catch (Exception)
             {

@@ -65,16 +65,21 @@ namespace RegPro
                 if (MessageBox.Show("「" + dialog.comboBox1.Text + "」のセーブポイントからレジストリを復元しますか？　　", "復元", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     string savePointPath = saveDirPath + "\\" + dialog.CreateFileName(dialog.comboBox1.Text);
+                    bool restored = true;
                     try
                     {
-                        // セーブポイントのファイルを 1 つずつインポート
+                        // セーブポイントのファイルを 1 つずつインポート（できないファイルがあればエラー）
                         foreach (string filePath in Directory.GetFiles(savePointPath))
                         {
-                            RunRegCMD("import " + QuoteCommandArgument(filePath));
+                            if (RunRegCMD("import " + QuoteCommandArgument(filePath)) != 0)
+                            {
+                                throw new IOException(filePath);
+                            }
                         }
                     }
                     catch (Exception)
                     {
+                        restored = false;
                         MessageBox.Show(Properties.Resources.ERR_MSG_J_005 + "　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
@@ -84,7 +89,10 @@ namespace RegPro
                     {
                         LoadToListView((TreeNodeEx)treeView1.SelectedNode);
                     }
-                    MessageBox.Show("セーブポイントからの復元が完了しました。　　", "復元", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (restored)
+                    {
+                        MessageBox.Show("セーブポイントからの復元が完了しました。　　", "復元", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
             }
             else if (dialog.DialogResult == DialogResult.Ignore)

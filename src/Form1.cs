@@ -80,6 +80,7 @@ namespace RegPro {
 					}
 					catch (Exception) {
 						MessageBox.Show(Properties.Resources.ERR_MSG_J_009 + "　　\r\nセーブポイントを作成したレジストリキーが見つかりません。　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						dialog.Dispose();
 						return;
 					}
 
@@ -115,12 +116,23 @@ namespace RegPro {
 					try {
 						Process diffProcess = Process.Start(ExecuteCMD(diffPath, diffCmd + option));
 						diffProcess.WaitForExit();
+						// diff exits with 0 (same) or 1 (different); anything else, such as cmd
+						// not finding diff.exe, is a failure.
+						int diffExitCode = diffProcess.ExitCode;
 						diffProcess.Close();
 						diffProcess.Dispose();
+						if (diffExitCode > 1) {
+							throw new IOException(result);
+						}
 					}
 					catch (Exception) {
-						// A diff failure ends the whole comparison silently, and the temporary
-						// files are left behind.
+						// A diff failure ends the whole comparison with an error, after the
+						// temporary files and the dialog are released.
+						File.Delete(data1);
+						File.Delete(data2);
+						File.Delete(result);
+						dialog.Dispose();
+						MessageBox.Show(Properties.Resources.ERR_MSG_J_009 + "　　", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return;
 					}
 
@@ -819,9 +831,12 @@ namespace RegPro {
 							// 親階層の中の子階層
 							StringBuilder orderSb3 = new StringBuilder(1024);
 							GetPrivateProfileString("favorite_item", childHeader, "", orderSb3, (uint)orderSb3.Capacity, _INI_FILE_PATH);
-							string[] childKeyData = orderSb3.ToString().Split(',');
-							// An item value is "name,path". Index 1 throws if the entry has no
-							// comma, and a name containing a comma shifts both fields.
+							string[] childKeyData = SplitFavoriteValue(orderSb3.ToString());
+							// An item value is "name,path". An id with no such item has no
+							// path, and is left out of the folder.
+							if (childKeyData.Length < 2) {
+								continue;
+							}
 							string itemFullPath = childKeyData[1];
 							string itemName = childKeyData[0];
 							
@@ -853,7 +868,7 @@ namespace RegPro {
 					if (NotRep) {
 						StringBuilder orderSb2 = new StringBuilder(1024);
 						GetPrivateProfileString("favorite_item", header2, "", orderSb2, (uint)orderSb2.Capacity, _INI_FILE_PATH);
-						string[] childKeyData2 = orderSb2.ToString().Split(',');
+						string[] childKeyData2 = SplitFavoriteValue(orderSb2.ToString());
 						string itemFullPath = childKeyData2[1];
 						string itemName = childKeyData2[0];
 						// メニュー最上位階層に追加
@@ -861,6 +876,18 @@ namespace RegPro {
 					}
 				}
 			}
+		}
+		
+		/// <summary>
+		/// お気に入りの値「名前,キーパス」を名前とキーパスに分ける
+		/// （キーパスはルートキー名から始まるので、名前やキーパスのカンマでは分けない）
+		/// </summary>
+		private static string[] SplitFavoriteValue(string value) {
+			int index = value.IndexOf(",HKEY_");
+			if (index < 0) {
+				return value.Split(',');
+			}
+			return new string[] { value.Substring(0, index), value.Substring(index + 1) };
 		}
 		
 		/// <summary>

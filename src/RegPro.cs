@@ -226,7 +226,7 @@ namespace RegPro
             // CreateSubKey also opens an existing key, so an existing path still returns true.
             if (flag_writable)
             {
-                RegKey.CreateSubKey(regPath);
+                RegKey.CreateSubKey(regPath).Close();
             }
             else
             {
@@ -348,6 +348,7 @@ namespace RegPro
                     = RegKey.OpenSubKey(regPath);
                 if (subKey != null)
                 {
+                    subKey.Close();
                     return true;
                 }
                 else
@@ -471,6 +472,7 @@ namespace RegPro
                         "エラー",
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
+                        searchDlg.Dispose();
                         return;
                     }
                     SearchEnv.Target = searchDlg.textBox1.Text;
@@ -607,6 +609,7 @@ namespace RegPro
                         File.Delete(result_normal); //　一時ファイルの削除
                         File.Delete(result_binary); //　一時ファイルの削除
                         GC.Collect();
+                        searchDlg.Dispose();
                         return;
                     }
 

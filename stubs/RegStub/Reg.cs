@@ -3,8 +3,9 @@
 //   reg import FILE         reads such a file back into the registry
 //   reg copy SRC DST /s     copies SRC's values and subtree to DST
 // It works on Microsoft.Win32.Registry, which under Mono is Mono's own registry, the same one
-// RegPro uses. A key path is HIVE or HIVE\sub\key; '\' and '/' both separate, leading ones are
-// dropped. Exit code 0 on success, 1 with a message on stderr on failure.
+// RegPro uses. A key path is HIVE or HIVE\sub\key; '\' and '/' both separate, and as with reg.exe
+// a path that starts with a separator is an invalid key name. An import file must start with
+// reg.exe's header line. Exit code 0 on success, 1 with a message on stderr on failure.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,7 +48,7 @@ static class Reg
     static KeyPath Parse(string path)
     {
         string[] parts = path.Split(new[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
-        if (parts.Length == 0)
+        if (parts.Length == 0 || path.StartsWith("\\") || path.StartsWith("/"))
             throw new ArgumentException("invalid key name: " + path);
         KeyPath kp = new KeyPath();
         kp.Hive = parts[0].ToUpperInvariant();
@@ -180,7 +181,9 @@ static class Reg
         // Reads a UTF-16 or UTF-8 file by its byte order mark, anything else as code page 932.
         using (StreamReader r = new StreamReader(file, Encoding.GetEncoding(932), true))
         {
-            r.ReadLine();   // "Windows Registry Editor Version 5.00" or "REGEDIT4"
+            string header = r.ReadLine();
+            if (header != "Windows Registry Editor Version 5.00" && header != "REGEDIT4")
+                throw new FormatException("the file is not a registry script: " + file);
             string line;
             while ((line = r.ReadLine()) != null)
             {

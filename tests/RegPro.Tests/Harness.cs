@@ -257,6 +257,25 @@ namespace RegPro.Tests
             });
         }
 
+        /// <summary>PATH の先頭に、終了コード 2 で終わるだけの name（reg や cmd）を置いて action を実行する</summary>
+        public static void WithFailingTool(string name, Action action)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "regpro-fail-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, name), "#!/bin/sh\nexit 2\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, name)).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
         /// <summary>HKEY_CURRENT_USER の sub キーの name の値（なければ null）</summary>
         public static object Value(string sub, string name)
         {

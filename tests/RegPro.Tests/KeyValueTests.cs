@@ -180,8 +180,8 @@ namespace RegPro.Tests
             Assert.Equal(new[] { "(既定)", "REG_DWORD", "0xffffffff (-1)" }, Ui.Rows()[0]);
         }
 
-        /// <summary>name の行を選んで、ラベル編集を newName で確定する</summary>
-        static void RenameValue(string name, string newName)
+        /// <summary>name の行を選んで、ラベル編集を newName で確定する。message があれば、出たメッセージにそれがあること</summary>
+        static void RenameValue(string name, string newName, string message = null)
         {
             ListView list = Ui.Get<ListView>("listView1");
             int index = Ui.Do(() =>
@@ -191,7 +191,9 @@ namespace RegPro.Tests
                 item.Selected = true;
                 return item.Index;
             });
-            Ui.Call("listView1_AfterLabelEdit", list, new LabelEditEventArgs(index, newName));
+            IAsyncResult ar = Ui.Start("listView1_AfterLabelEdit", list, new LabelEditEventArgs(index, newName));
+            if (message != null) Assert.Contains(message, Ui.Message(DialogResult.OK, ar));
+            Ui.Finish(ar);
         }
 
         [Fact]
@@ -211,6 +213,10 @@ namespace RegPro.Tests
             // 展開可能な文字列は変数のまま
             RenameValue("e", "e2");
             Assert.Equal(new[] { "e2", "REG_EXPAND_SZ", "%HOME%\\e" }, Ui.Row("e2"));
+            // ほかの値と同じ名前にはできない（その値は上書きされない）
+            RenameValue("m", "S", "「S」 は既に存在します");
+            Assert.Equal("古い", Ui.Value(Base + @"\Edit", "s"));
+            Assert.Equal(new[] { "a", "b" }, (string[])Ui.Value(Base + @"\Edit", "m"));
 
             // 値を 1 つ削除
             IAsyncResult ar = Edit("s", () => Ui.StartItem("cms2_tsmi_削除"));

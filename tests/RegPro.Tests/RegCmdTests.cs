@@ -24,6 +24,10 @@ namespace RegPro.Tests
                 key.SetValue("d", 255, RegistryValueKind.DWord);
             }
             Registry.CurrentUser.CreateSubKey(Base + @"\C\Sub").Close();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Base + @"\Other"))
+            {
+                key.SetValue("v", "他");
+            }
             Registry.CurrentUser.DeleteSubKeyTree("RegProTop2", false);
             Registry.CurrentUser.CreateSubKey("RegProTop").Close();
         }
@@ -34,6 +38,26 @@ namespace RegPro.Tests
             Ui.FileDialog("saveFileDialog1", file);
             Assert.Contains("エクスポートが完了しました", Ui.Message(DialogResult.OK));
             return File.ReadAllText(file, Encoding.GetEncoding(932));
+        }
+
+        /// <summary>
+        /// 選んだキーのラベル編集を始め、label と打って確定する。message があれば、出たメッセージにそれがあること。
+        /// 確定後のノードの名前（取り消されれば元の名前）を返す
+        /// </summary>
+        static string RenameKey(string label, string message = null)
+        {
+            TreeView tree = Ui.Get<TreeView>("treeView1");
+            TreeNode node = Ui.Do(() => tree.SelectedNode);
+            Ui.Do(() =>
+            {
+                tree.LabelEdit = true;
+                node.BeginEdit();
+                Ui.Field<TextBox>(tree, "edit_text_box").Text = label;
+            });
+            IAsyncResult ar = Ui.Form.BeginInvoke(new Action(() => node.EndEdit(false)));
+            if (message != null) Assert.Contains(message, Ui.Message(DialogResult.OK, ar));
+            Ui.Finish(ar);
+            return Ui.Do(() => node.Text);
         }
 
         [Fact]
@@ -80,11 +104,16 @@ namespace RegPro.Tests
             Assert.Equal("a b", Ui.Row("m")[2]);
             Assert.Equal("C:\\", Ui.Row("e")[2]);
             Assert.True(Ui.NodeExists(BasePath + @"\imported\sub"));
+            // レジストリ ファイルでないもののインポートは失敗を知らせる
+            File.WriteAllText(file, "レジストリ ファイルではありません\r\n", Encoding.GetEncoding(932));
+            Ui.StartItem("ms_インポート");
+            Ui.FileDialog("openFileDialog1", file);
+            Assert.Contains("インポートに失敗しました", Ui.Message(DialogResult.OK));
 
             // キーの名前の変更（ラベル編集の確定）：値とサブキーは新しい名前へ、古いキーは消える
             Ui.Select(BasePath + @"\c");
             TreeView tree = Ui.Get<TreeView>("treeView1");
-            Ui.Call("treeView1_AfterLabelEdit", tree, new NodeLabelEditEventArgs(Ui.Do(() => tree.SelectedNode), "c2"));
+            RenameKey("c2");
             Assert.False(Ui.KeyExists(Base + @"\C"));
             Assert.Equal("値", Ui.Value(Base + @"\C2", "v"));
             Assert.True(Ui.KeyExists(Base + @"\C2\Sub"));
@@ -95,9 +124,18 @@ namespace RegPro.Tests
             Ui.Do(() => { tree.SelectedNode.Collapse(); tree.SelectedNode.Expand(); });
             Assert.Equal(new[] { "sub" }, Ui.Do(() => tree.SelectedNode.Nodes.Cast<TreeNode>().First(n => n.Text == "c2").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
 
+            // 大文字小文字だけの変更、ほかのキーと同じ名前、コピーの失敗では、どのキーも失われない
+            Ui.Select(BasePath + @"\c2");
+            Assert.Equal("c2", RenameKey("C2"));
+            Assert.Equal("c2", RenameKey("OTHER", "「OTHER」 は既に存在します"));
+            Assert.Equal("他", Ui.Value(Base + @"\Other", "v"));
+            Ui.WithFailingTool("reg", () => Assert.Equal("c2", RenameKey("c3", "の名前を変更できませんでした")));
+            Assert.Equal("値", Ui.Value(Base + @"\C2", "v"));
+            Assert.True(Ui.NodeExists(BasePath + @"\c2"));
+
             // ルートキー直下のキーの名前の変更
             Ui.Select(@"HKEY_CURRENT_USER\regprotop");
-            Ui.Call("treeView1_AfterLabelEdit", tree, new NodeLabelEditEventArgs(Ui.Do(() => tree.SelectedNode), "regprotop2"));
+            RenameKey("regprotop2");
             Assert.True(Ui.KeyExists("RegProTop2"));
             Assert.True(Ui.NodeExists(@"HKEY_CURRENT_USER\regprotop2"));
         }

@@ -133,12 +133,30 @@ namespace RegPro.Tests
             Assert.Equal("old", Ui.Row("chg")[2]);
             Assert.True(Ui.KeyExists(Base + @"\NewKey"));
 
+            // diff が動かなければ、差分検出はそれを知らせる
+            Ui.WithFailingTool("cmd", () => Assert.Contains("差分検出に失敗しました", Fail("ms_差分検出")));
+
             // セーブポイントを作成したキーが消えていると、差分検出はそれを知らせる
             Registry.CurrentUser.DeleteSubKeyTree(Base);
-            ar = Ui.StartItem("ms_差分検出");
+            Assert.Contains("セーブポイントを作成したレジストリキーが見つかりません", Fail("ms_差分検出"));
+
+            // インポートできないファイルのセーブポイントからの復元は、完了とは言わずに失敗を知らせる
+            File.WriteAllText(Directory.GetFiles(points[0]).Single(), "壊れたファイル\r\n");
+            ar = Ui.StartItem("ms_復元");
             Ui.Modal<ComDifferenceDialog>(d => d.AcceptButton.PerformClick());
-            Assert.Contains("セーブポイントを作成したレジストリキーが見つかりません", Ui.Message(DialogResult.OK, ar));
+            Assert.Contains("復元しますか", Ui.Message(DialogResult.Yes, ar));
+            Assert.Contains("インポートに失敗しました", Ui.Message(DialogResult.OK, ar));
             Ui.Finish(ar);
+        }
+
+        /// <summary>item でセーブポイントを選んで OK し、出たエラーの本文を返す</summary>
+        static string Fail(string item)
+        {
+            IAsyncResult ar = Ui.StartItem(item);
+            Ui.Modal<ComDifferenceDialog>(d => d.AcceptButton.PerformClick());
+            string message = Ui.Message(DialogResult.OK, ar);
+            Ui.Finish(ar);
+            return message;
         }
 
         [Fact]

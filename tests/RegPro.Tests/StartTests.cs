@@ -41,6 +41,10 @@ namespace RegPro.Tests
         {
             Harness.ClearRegistry();
             Registry.ClassesRoot.CreateSubKey(@".regprotest\ShellNew").Close();
+            for (int i = 0; i < 1000; i++)
+            {
+                Registry.ClassesRoot.CreateSubKey(@".regprotestmany\k" + i).Close();
+            }
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\RegProTest\Kinds"))
             {
                 key.SetValue("", "既定の値");
@@ -60,6 +64,18 @@ namespace RegPro.Tests
             Assert.Equal("マイ コンピュータ", Ui.Do(() => tree.Nodes[0].Text));
             Assert.Equal(new[] { "HKEY_CLASSES_ROOT", "HKEY_CURRENT_USER", "HKEY_LOCAL_MACHINE", "HKEY_USERS", "HKEY_CURRENT_CONFIG" }, hives);
 
+            // 先読みの途中で HKEY_CLASSES_ROOT を展開しても、サブキーは 1 度ずつ並ぶ
+            TreeNode many = null;
+            Func<bool> loaded = () => many != null && Ui.Field<bool>(many, "SubFoldersAdded");
+            while (!Ui.Do(() =>
+            {
+                TreeNode classes = tree.Nodes[0].Nodes[0];
+                many = classes.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == ".regprotestmany");
+                if (many != null && many.Nodes.Count > 0 && !loaded()) classes.Expand();
+                return many != null && many.Nodes.Count > 0;
+            })) { }
+            Ui.WaitUntil(() => Ui.Do(loaded), "HKEY_CLASSES_ROOT の先読み");
+            Assert.Equal(1000, Ui.Do(() => many.Nodes.Count));
             // HKEY_CLASSES_ROOT の下のキーのサブキーは、展開しなくても裏で読み込まれる
             Ui.WaitUntil(() => Ui.NodeExists(@"HKEY_CLASSES_ROOT\.regprotest\shellnew"), "HKEY_CLASSES_ROOT の先読み");
 
