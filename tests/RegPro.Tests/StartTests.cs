@@ -67,13 +67,13 @@ namespace RegPro.Tests
             // 先読みの途中で HKEY_CLASSES_ROOT を展開しても、サブキーは 1 度ずつ並ぶ
             TreeNode many = null;
             Func<bool> loaded = () => many != null && Ui.Field<bool>(many, "SubFoldersAdded");
-            while (!Ui.Do(() =>
+            Ui.WaitUntil(() => Ui.Do(() =>
             {
                 TreeNode classes = tree.Nodes[0].Nodes[0];
                 many = classes.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == ".regprotestmany");
                 if (many != null && many.Nodes.Count > 0 && !loaded()) classes.Expand();
                 return many != null && many.Nodes.Count > 0;
-            })) { }
+            }), "HKEY_CLASSES_ROOT の先読みの始まり");
             Ui.WaitUntil(() => Ui.Do(loaded), "HKEY_CLASSES_ROOT の先読み");
             Assert.Equal(1000, Ui.Do(() => many.Nodes.Count));
             // HKEY_CLASSES_ROOT の下のキーのサブキーは、展開しなくても裏で読み込まれる
