@@ -18,7 +18,7 @@ namespace RegPro
         /// キーの戻る・進む履歴に登録する
         /// </summary>
         /// <param name="node">表示すべきキー情報を持つノード</param>
-        private void AddHistroy(TreeNodeEx node)
+        private void AddHistory(TreeNodeEx node)
         {
             //直前に表示したキー名をパラメータに設定
             node.Tag = GetWithOutMyCom(this.treeView1.SelectedNode.FullPath);
@@ -40,14 +40,14 @@ namespace RegPro
             if (isNotEqual)
             {
                 //履歴メニューを動的に追加
-                ToolStripMenuItem itemhisttory = new ToolStripMenuItem();
-                itemhisttory.Name = node.Text;
-                itemhisttory.Tag = GetWithOutMyCom(node.FullPath);
-                itemhisttory.Text = node.Text;
-                itemhisttory.Click += new EventHandler(BackHistroyItemClicked);
+                ToolStripMenuItem historyItem = new ToolStripMenuItem();
+                historyItem.Name = node.Text;
+                historyItem.Tag = GetWithOutMyCom(node.FullPath);
+                historyItem.Text = node.Text;
+                historyItem.Click += new EventHandler(BackHistoryItemClicked);
                 // The newest entry goes in at index 0, so index 0 is the current key and index 1
                 // the one before it.
-                tsButton_戻る.DropDownItems.Insert(0, itemhisttory);
+                tsButton_戻る.DropDownItems.Insert(0, historyItem);
 
                 // Charset 128 selects the Japanese character set so Japanese key names display in
                 // the drop-down.
@@ -62,7 +62,7 @@ namespace RegPro
         /// <summary>
         /// 戻るボタンクリック時のイベント
         /// </summary>
-        private void BackHistroyItemClicked(object sender, System.EventArgs e)
+        private void BackHistoryItemClicked(object sender, System.EventArgs e)
         {
             ToolStripMenuItem tItem = (ToolStripMenuItem)sender;
             FocusParticularKey((string)tItem.Tag, false);

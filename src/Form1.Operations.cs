@@ -308,11 +308,11 @@ namespace RegPro
 
         /// <summary>
         /// バイナリ値の書式変更
-        /// BLOCKBRANKET削除
+        /// BLOCKBRACKET削除
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        private string  TrimBlockBlanket(string value)
+        private string  TrimBlockBracket(string value)
         {
             return value.TrimEnd(']').TrimStart('[');
         }
@@ -605,8 +605,8 @@ namespace RegPro
                     // キャンセル
                     e.CancelEdit = true;
                     // The resource text is "title,body", with the old name put before the body.
-                    string[] mesageStr = RegPro.Properties.Resources.ERR_MSG_J_014.Split(',');
-                    MessageBox.Show(oldLabelName + mesageStr[1] + "　　", mesageStr[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    string[] messageStr = RegPro.Properties.Resources.ERR_MSG_J_014.Split(',');
+                    MessageBox.Show(oldLabelName + messageStr[1] + "　　", messageStr[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 

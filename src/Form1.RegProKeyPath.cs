@@ -361,7 +361,7 @@ namespace RegPro
                 )
             {
                 //履歴保存
-                AddHistroy(tNode);
+                AddHistory(tNode);
                 //ツリーノードにディレクトリ情報と表示する名前の内容を分離
                 string[] keyRoots = SplitRegRootPath(nodePath);
                 //Value値が取れてない状態をMyComputerとみなす
@@ -546,13 +546,13 @@ namespace RegPro
         private string RemoveFirstRow(string strBase)
         {
             //改行コードを統一し、改行文字で区切られた文字列を配列化する
-            ArrayList abc = new ArrayList();
-            abc.AddRange(strBase.Replace("\r\n", "\n").Split('\n'));
+            ArrayList lines = new ArrayList();
+            lines.AddRange(strBase.Replace("\r\n", "\n").Split('\n'));
             //１行目を削除する（指定した行情報をコピーしてセットしなおす）
-            string[] newstr = new string[abc.Count - 1];
+            string[] newstr = new string[lines.Count - 1];
             // Copies everything after the first line; input with no line break gives an empty
             // string.
-            abc.CopyTo(1, newstr, 0, abc.Count - 1);
+            lines.CopyTo(1, newstr, 0, lines.Count - 1);
             //CRLFで連結して返す
             return string.Join("\r\n", newstr);
         }

@@ -219,7 +219,7 @@ namespace RegPro {
 												// バックアップ値を差分一覧に追加
 												dgv_差分検出.Rows.Add();
 												dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[13];
-												dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(value);
+												dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(value);
 												dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 												dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = "新しく作成されたキー";
 												dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(orgValue);
@@ -270,21 +270,21 @@ namespace RegPro {
 												
 												// 追加データのキーと名前が同じものが
 												// 既に存在するか
-												bool isExist = true;
+												bool isNew = true;
 												// Skips a value already listed for the same key and
 												// name, for example one already recorded by an
 												// earlier hunk.
 												for (int j = 0; j < dgv_差分検出.Rows.Count; j++) {
-													if (dgv_差分検出["key4", j].Value.Equals(TrimBlockBlanket(parentKey))
+													if (dgv_差分検出["key4", j].Value.Equals(TrimBlockBracket(parentKey))
 													    && dgv_差分検出["name4", j].Value.Equals(regName)) {
-														isExist = false;
+														isNew = false;
 													}
 												}
 												
-												if (isExist) {
+												if (isNew) {
 													dgv_差分検出.Rows.Add();
 													dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[13];
-													dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(parentKey);
+													dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(parentKey);
 													dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = regName;
 													dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = "新しく作成された値";
 													dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(regValue);
@@ -348,7 +348,7 @@ namespace RegPro {
 													if (!preValue.Equals(orgValue)) {
 														dgv_差分検出.Rows.Add();
 														dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[14];
-														dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(value);
+														dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(value);
 														dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 														dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(preValue);
 														dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(orgValue);
@@ -362,7 +362,7 @@ namespace RegPro {
 												else {
 													dgv_差分検出.Rows.Add();
 													dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[13];
-													dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(value);
+													dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(value);
 													dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 													dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = "新しく作成されたキー";
 													dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(orgValue);
@@ -410,22 +410,22 @@ namespace RegPro {
 												
 												// 追加データのキーと名前が同じものが
 												// 既に存在するか
-												bool isExist = true;
+												bool isNew = true;
 												for (int j = 0; j < dgv_差分検出.Rows.Count; j++) {
-													if (dgv_差分検出["key4", j].Value.Equals(TrimBlockBlanket(parentKey))
+													if (dgv_差分検出["key4", j].Value.Equals(TrimBlockBracket(parentKey))
 													    && dgv_差分検出["name4", j].Value.Equals(regName)) {
-														isExist = false;
+														isNew = false;
 													}
 												}
 												
-												if (isExist) {
+												if (isNew) {
 													// A matching entry from the "<" side of this hunk
 													// means the value existed before, so it is a change.
 													// With no match it is a new value.
 													if (nowTable.ContainsKey(check_key)) {
 														dgv_差分検出.Rows.Add();
 														dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[14];
-														dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(parentKey);
+														dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(parentKey);
 														dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = regName;
 														dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(Convert.ToString(nowTable[check_key]));
 														dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(regValue);
@@ -438,7 +438,7 @@ namespace RegPro {
 													else {
 														dgv_差分検出.Rows.Add();
 														dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[13];
-														dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(parentKey);
+														dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(parentKey);
 														dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = regName;
 														dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = "新しく作成された値";
 														dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(regValue);
@@ -536,11 +536,11 @@ namespace RegPro {
 												
 												// 追加データのキーと名前が同じものが
 												// 既に存在するか
-												bool isExist = true;
+												bool isNew = true;
 												for (int j = 0; j < dgv_差分検出.Rows.Count; j++) {
-													if (dgv_差分検出["key4", j].Value.Equals(TrimBlockBlanket(parentKey))
+													if (dgv_差分検出["key4", j].Value.Equals(TrimBlockBracket(parentKey))
 													    && dgv_差分検出["name4", j].Value.Equals(regName)) {
-														isExist = false;
+														isNew = false;
 													}
 												}
 												
@@ -548,7 +548,7 @@ namespace RegPro {
 												// split on the first comma where the deleted values
 												// are listed. A comma in the
 												// key path therefore shifts the split.
-												if (isExist) {
+												if (isNew) {
 													// オリジナル値を比較用テーブルに追加
 													nowTable.Add(parentKey + "," + regName, regValue);
 												}
@@ -599,7 +599,7 @@ namespace RegPro {
 												
 												dgv_差分検出.Rows.Add();
 												dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[15];
-												dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(value);
+												dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(value);
 												dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 												dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(orgValue);
 												dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = "削除されたキー";
@@ -643,18 +643,18 @@ namespace RegPro {
 												
 												// 追加データのキーと名前が同じものが
 												// 既に存在するか
-												bool isExist = true;
+												bool isNew = true;
 												for (int j = 0; j < dgv_差分検出.Rows.Count; j++) {
-													if (dgv_差分検出["key4", j].Value.Equals(TrimBlockBlanket(parentKey))
+													if (dgv_差分検出["key4", j].Value.Equals(TrimBlockBracket(parentKey))
 													    && dgv_差分検出["name4", j].Value.Equals(regName)) {
-														isExist = false;
+														isNew = false;
 													}
 												}
 												
-												if (isExist) {
+												if (isNew) {
 													dgv_差分検出.Rows.Add();
 													dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[15];
-													dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(parentKey);
+													dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(parentKey);
 													dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = regName;
 													dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(regValue);
 													// A deleted default value is labelled as a deleted
@@ -691,7 +691,7 @@ namespace RegPro {
 										foreach (DictionaryEntry de in proTable) {
 											dgv_差分検出.Rows.Add();
 											dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[15];
-											dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(Convert.ToString(de.Key));
+											dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(Convert.ToString(de.Key));
 											dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = _ENTRY_KITEI;
 											dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(Convert.ToString(de.Value));
 											dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = "削除されたキー";
@@ -709,7 +709,7 @@ namespace RegPro {
 											
 											dgv_差分検出.Rows.Add();
 											dgv_差分検出["icon4", dgv_差分検出.Rows.Count - 1].Value = imageList2.Images[15];
-											dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBlanket(oKey);
+											dgv_差分検出["key4", dgv_差分検出.Rows.Count - 1].Value = TrimBlockBracket(oKey);
 											dgv_差分検出["name4", dgv_差分検出.Rows.Count - 1].Value = oName;
 											dgv_差分検出["pre_data4", dgv_差分検出.Rows.Count - 1].Value = ValueFormat(oValue);
 											dgv_差分検出["new_data4", dgv_差分検出.Rows.Count - 1].Value = "削除された値";
@@ -901,8 +901,8 @@ namespace RegPro {
 			string itemName = treeView1.SelectedNode.Text;
 			
 			if (!itemPath.Equals(_MY_COMPUTER_STR)) {
-				string[] ob = Properties.Resources.CFM_MSG_J_003.Split(',');
-				if (MessageBox.Show("「" + itemName + "」" + ob[1] + "　　", ob[0], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+				string[] msgArr = Properties.Resources.CFM_MSG_J_003.Split(',');
+				if (MessageBox.Show("「" + itemName + "」" + msgArr[1] + "　　", msgArr[0], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 					#region 追加処理
 					
 					byte[] array = new byte[1024];

@@ -511,10 +511,10 @@ namespace RegPro
                     SearchAllData.Replace("\\\r\n", ""), 
                     Encoding.GetEncoding(932));
 
-                string hklmOption = "";
+                string regExOption = "";
                 if (flg_RegEx)
                 {
-                    hklmOption = "/r "; //　正規表現で検索する
+                    regExOption = "/r "; //　正規表現で検索する
                 }
 
                 //　コマンドラインの引用符を閉じられないよう二重引用符を除く
@@ -524,7 +524,7 @@ namespace RegPro
                 string resultFile1 = "Result_" + yyyyMMddHHmmss + "_Normal.txt";
                 string resultFile2 = "Result_" + yyyyMMddHHmmss + "_Binary.txt";
                 string execCMD1
-                    = "/c findstr /n /i " + hklmOption
+                    = "/c findstr /n /i " + regExOption
                     + "\"" + cmdTarget + "\" "
                     + "\"" + source_file + "\" > "
                     + "\"" + resultFile1 + "\"";
@@ -632,7 +632,7 @@ namespace RegPro
                         {
                             dgv_検索_キー.Rows.Add();
                             dgv_検索_キー[0, dgv_検索_キー.Rows.Count - 1].Value
-                                = TrimBlockBlanket(tempRows[1]); //　閉じ角括弧を除いて入力
+                                = TrimBlockBracket(tempRows[1]); //　閉じ角括弧を除いて入力
                             dgv_検索_キー.Rows[dgv_検索_キー.Rows.Count - 1].Height = 20;
                             cnt_Key++;
                         }
@@ -681,7 +681,7 @@ namespace RegPro
                                     {
                                         dgv_検索_名前.Rows.Add();
                                         dgv_検索_名前[0, dgv_検索_名前.Rows.Count - 1].Value //　パス
-                                            = TrimBlockBlanket(pathKey); //　閉じ角括弧を除いて入力
+                                            = TrimBlockBracket(pathKey); //　閉じ角括弧を除いて入力
                                         dgv_検索_名前[1, dgv_検索_名前.Rows.Count - 1].Value //　名前
                                             = name;
                                         dgv_検索_名前.Rows[dgv_検索_名前.Rows.Count - 1].Height = 20;
@@ -696,7 +696,7 @@ namespace RegPro
                                     {
                                         dgv_検索_データ.Rows.Add();
                                         dgv_検索_データ[0, dgv_検索_データ.Rows.Count - 1].Value //　パス
-                                            = TrimBlockBlanket(pathKey); //　閉じ角括弧を除いて入力
+                                            = TrimBlockBracket(pathKey); //　閉じ角括弧を除いて入力
                                         dgv_検索_データ[1, dgv_検索_データ.Rows.Count - 1].Value //　名前
                                             = name;
                                         dgv_検索_データ[2, dgv_検索_データ.Rows.Count - 1].Value //　データ
