@@ -302,8 +302,8 @@ namespace RegPro {
 									else if (flg == 2) {
 										// For a change hunk such as "7,9c7,10", the part after 'c'
 										// is the new-file range, so ">" lines index data2_datas.
-										// The "<" lines at 400 use the part before 'c' and index
-										// data1_datas.
+										// The "<" lines of the hunk use the part before 'c' and
+										// index data1_datas.
 										string[] drr = diffFlg.Split('c')[1].Split(',');
 										char[] separator = new char[] {'='};
 										int num = Convert.ToInt32(drr[0]) + cnt++;
@@ -356,7 +356,8 @@ namespace RegPro {
 													}
 													
 													// Removed so that whatever is left in proTable when
-													// the hunk ends is reported as a deleted key at 612.
+													// the hunk ends is reported as a deleted key at the next
+													// hunk header.
 													proTable.Remove(value);
 												}
 												else {
@@ -804,8 +805,8 @@ namespace RegPro {
 					StringBuilder orderSb = new StringBuilder(1024);
 					GetPrivateProfileString("favorite_folder", header, "", orderSb, (uint)orderSb.Capacity, _INI_FILE_PATH);
 					// A folder's value is a comma list of item ids from favorite_item. Items
-					// listed there are added to regKeys so the loop at 761 does not add them a
-					// second time at the top level.
+					// listed there are added to regKeys so the top-level loop below does not
+					// add them a second time.
 					string[] childKey = orderSb.ToString().Split(',');
 					
 					// お気に入りフォルダを追加
