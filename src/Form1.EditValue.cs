@@ -633,8 +633,7 @@ namespace RegPro
 						break;
 				}
 
-				string[] retVal = {valueStr, String.Join(" ", ret)};
-				return retVal;
+				return new string[] {valueStr, String.Join(" ", ret)};
 			}
 			catch(Exception)
 			{

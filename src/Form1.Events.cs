@@ -99,7 +99,7 @@ namespace RegPro
                 if (!selectedPath.Equals(_MY_COMPUTER_STR))
                 {
                     String[] val = SplitRegRootPath(selectedPath);
-                    String defPath = (String)val[0];
+                    String defPath = val[0];
                     if (!val[1].Equals(""))
                     {
                         defPath = defPath + "\\" + val[1];
@@ -566,11 +566,10 @@ namespace RegPro
             if (treeView1.SelectedNode != null)
             {
                 String nodePath = treeView1.SelectedNode.FullPath;
-                // The hive roots are matched by their full path under the computer node, so this
-                // check depends on that node's display text.
+                // The hive roots are matched by their full path under the computer node.
                 if (nodePath.Equals(_MY_COMPUTER_STR) ||
-                    nodePath.Equals("マイ コンピュータ\\HKEY_CLASSES_ROOT") || nodePath.Equals("マイ コンピュータ\\HKEY_CURRENT_USER") ||
-                    nodePath.Equals("マイ コンピュータ\\HKEY_LOCAL_MACHINE") || nodePath.Equals("マイ コンピュータ\\HKEY_USERS") || nodePath.Equals("マイ コンピュータ\\HKEY_CURRENT_CONFIG"))
+                    nodePath.Equals(_MY_COMPUTER_STR + "\\" + _HKEY_CLASSES_ROOT) || nodePath.Equals(_MY_COMPUTER_STR + "\\" + _HKEY_CURRENT_USER) ||
+                    nodePath.Equals(_MY_COMPUTER_STR + "\\" + _HKEY_LOCAL_MACHINE) || nodePath.Equals(_MY_COMPUTER_STR + "\\" + _HKEY_USERS) || nodePath.Equals(_MY_COMPUTER_STR + "\\" + _HKEY_CURRENT_CONFIG))
                 {
                     e.CancelEdit = true;
                 }
@@ -993,7 +992,7 @@ namespace RegPro
             String[] msgStr = Resources.CFM_MSG_J_006.Split(',');
             // The completion message is shown on the UI thread once the export returns, so it is
             // modal and no second export can start the busy worker while it is open.
-            DialogResult result = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(msgStr[1] + "　　", msgStr[0], MessageBoxButtons.OK, MessageBoxIcon.Information)));
+            this.Invoke(new Func<DialogResult>(() => MessageBox.Show(msgStr[1] + "　　", msgStr[0], MessageBoxButtons.OK, MessageBoxIcon.Information)));
         }
 
         private void ms_インポート_Click(object sender, EventArgs e)

@@ -181,7 +181,7 @@ namespace RegPro
                 foreach (TreeNodeEx tns in node.Nodes)
                 {
                     // 子フォルダの取得が済んでいない場合は...
-                    if (!((TreeNodeEx)tns).SubFoldersAdded)
+                    if (!tns.SubFoldersAdded)
                     {
                         string[] splitStr = SplitRegRootPath(tns.FullPath);
                         // カスタムキーチェック
@@ -212,7 +212,7 @@ namespace RegPro
                 foreach (TreeNodeEx tns in node.Nodes)
                 {
                     // 子フォルダの取得が済んでいない場合は...
-                    if (!((TreeNodeEx)tns).SubFoldersAdded)
+                    if (!tns.SubFoldersAdded)
                     {
                         string[] splitStr = SplitRegRootPath(tns.FullPath);
                         // カスタムキーチェック
