@@ -423,16 +423,16 @@ namespace RegPro
                     string str = "";
                     for (int i = 0; i < strs.Length; i++)
                     {
-                        byte[] utf8b = new byte[2];
-                        utf8b[0] = Convert.ToByte(strs[i++], 16);
-                        utf8b[1] = Convert.ToByte(strs[i], 16);
+                        byte[] charBytes = new byte[2];
+                        charBytes[0] = Convert.ToByte(strs[i++], 16);
+                        charBytes[1] = Convert.ToByte(strs[i], 16);
 
                         // A 00,00 pair is a NUL terminator or separator. It is shown as a space so
                         // the text stays readable.
-                        if(utf8b[0] == 0 && utf8b[1] == 0){
+                        if(charBytes[0] == 0 && charBytes[1] == 0){
                             str += " ";
                         } else {
-                            str += System.Text.Encoding.GetEncoding("Unicode").GetString(utf8b);
+                            str += System.Text.Encoding.GetEncoding("Unicode").GetString(charBytes);
                         }
                     }
                     return str;
