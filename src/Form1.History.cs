@@ -126,22 +126,22 @@ namespace RegPro
                     //得られた、キーのサブキー分ループし
                     foreach (string keyStr in keyArray)
                     {
-                        // Despite its name, true here means the subkey has no matching child node
-                        // yet and must be added.
-                        bool existSubKey = true;
+                        // True while the subkey has no matching child node, which must then be
+                        // added.
+                        bool isNewSubKey = true;
                         //子ノードに当該キー名が存在するか
                         foreach (TreeNodeEx nodeEx in node.Nodes)
                         {
                             if (keyStr.Equals(nodeEx.Text))
                             {
                                 //存在する
-                                existSubKey = false;
+                                isNewSubKey = false;
                                 break;
                             }
                         }
 
                         //該当キー名がTreeNodeEx内に存在しなかったとき、新たに指定キー配下に追加する。
-                        if (existSubKey)
+                        if (isNewSubKey)
                         {
                             TreeNodeEx newNode = new TreeNodeEx(keyStr);
                             //追加したノードの直下のサブキーを子ノードとして登録する
@@ -226,8 +226,8 @@ namespace RegPro
                         // result.
                         if (valUnknown != null)
                         {
-                            rValItem.Type = (string)valUnknown[0];
-                            rValItem.Data = (string)valUnknown[1];
+                            rValItem.Type = valUnknown[0];
+                            rValItem.Data = valUnknown[1];
                         }
                         break;
                         //名前付き文値
@@ -258,10 +258,9 @@ namespace RegPro
                         rValItem.ImageIndex = 4;
                         rValItem.Type = _ENTRY_TYPE_DWORD;
                         dataInt = (int)RegObj.GetSubValueData(rValItem.Path, rValItem.Name);
-                        int c = Convert.ToInt32(dataInt);
                         // The signed value is turned to hex and read back as unsigned, so -1 gives
                         // "ffffffff" and then 4294967295.
-                        dataIntPad = c.ToString("x");
+                        dataIntPad = dataInt.ToString("x");
                         UInt32 u = Convert.ToUInt32(dataIntPad, 16);
                         dataIntUInt = u.ToString();
                         // Shows an 8-digit hex value then the unsigned decimal, so 255 becomes
@@ -274,8 +273,7 @@ namespace RegPro
                         rValItem.ImageIndex = 4;
                         rValItem.Type = _ENTRY_TYPE_QWORD;
                         dataInt64 = (Int64)RegObj.GetSubValueData(rValItem.Path, rValItem.Name);
-                        Int64 l = Convert.ToInt64(dataInt64);
-                        dataInt64Pad = l.ToString("x");
+                        dataInt64Pad = dataInt64.ToString("x");
                         // The same hex round-trip as for DWORD, so 64-bit -1 shows as
                         // 18446744073709551615.
                         UInt64 a = Convert.ToUInt64(dataInt64Pad, 16);
