@@ -173,7 +173,7 @@ namespace RegPro
         /// </summary>
         /// <param name="regPath">指定したレジストリパス</param>
         /// <returns>キーの数</returns>
-        public int GetCntOfValueNames(string regPath)
+        public int GetCntOfSubKeyNames(string regPath)
         {
             string[] retVar = GetListSubKeyNames(regPath);
 
