@@ -268,15 +268,15 @@ namespace RegPro
 
         #region INIパス
         /// <summary>
-        /// <para>INIファイルの特定セッションの指定キーの値文字列を取得する</para>
+        /// <para>INIファイルの特定セクションの指定キーの値文字列を取得する</para>
         /// INIファイルのパスはプロジェクトプロパティで決めて下さい
         /// </summary>
-        private string GetStringFromIni(string session, string key)
+        private string GetStringFromIni(string section, string key)
         {
             // Values longer than 1023 characters are cut off by the 1024-character buffer.
             StringBuilder sb = new StringBuilder(1024);
             // A null default gives an empty string when the key is missing.
-            GetPrivateProfileString(session, key, null, sb, (uint)sb.Capacity, _INI_FILE_PATH);
+            GetPrivateProfileString(section, key, null, sb, (uint)sb.Capacity, _INI_FILE_PATH);
             return sb.ToString();
         }
         #endregion
